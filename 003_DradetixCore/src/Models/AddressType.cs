@@ -1,0 +1,12 @@
+namespace Dradetix.Core.Models
+{
+    /// <summary>
+    /// Address category.
+    /// </summary>
+    public enum AddressType
+    {
+        Other,
+        House,
+        Work
+    }
+}

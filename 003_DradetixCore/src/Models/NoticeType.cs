@@ -1,0 +1,13 @@
+namespace Dradetix.Core.Models
+{
+    /// <summary>
+    /// How the deadline reminder is delivered.
+    /// </summary>
+    public enum NoticeType
+    {
+        None,
+        Mail,
+        Notification,
+        MailAndNotification
+    }
+}

@@ -1,0 +1,13 @@
+using System.Reflection;
+using Ralrarex.Core.Lang;
+
+namespace Dradetix.Core.Screens
+{
+    /// <summary>
+    /// Interface texts always load in Italian from this assembly's resources.
+    /// </summary>
+    public static class LanguageManager
+    {
+        public static Language SelectedLanguage { get; } = Language.FromResource(Locale.Italian, null, typeof(LanguageManager).Assembly);
+    }
+}

@@ -1,0 +1,10 @@
+namespace Dradetix.Core.Services
+{
+    public static class ServiceConstants
+    {
+        /// <summary>
+        /// Base address for IClientService routes.
+        /// </summary>
+        public const string ClientServiceUrl = "https://portal.example/rest/customers";
+    }
+}

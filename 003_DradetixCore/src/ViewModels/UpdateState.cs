@@ -1,0 +1,23 @@
+namespace Dradetix.Core.ViewModels
+{
+    /// <summary>
+    /// The state of the update, can be initiliazing (Begin), Ended or In Error.
+    /// </summary>
+    public enum UpdateState
+    {
+        /// <summary>
+        /// Update is beggining.
+        /// </summary>
+        Begin,
+
+        /// <summary>
+        /// Update is in error.
+        /// </summary>
+        Error,
+
+        /// <summary>
+        /// Update is ended.
+        /// </summary>
+        Ended
+    }
+}

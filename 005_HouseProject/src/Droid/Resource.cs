@@ -1,0 +1,35 @@
+using System.CodeDom.Compiler;
+
+namespace HouseProject.Droid
+{
+    [GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
+    public partial class Resource
+    {
+        public partial class Style
+        {
+            static Style()
+            {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+
+            private Style()
+            {
+            }
+        }
+
+        public partial class Xml
+        {
+            // aapt resource value: 0x7F070000
+            public const int file_paths = 2131165184;
+
+            static Xml()
+            {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+
+            private Xml()
+            {
+            }
+        }
+    }
+}
