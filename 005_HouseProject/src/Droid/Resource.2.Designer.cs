@@ -6,7 +6,6 @@ namespace HouseProject.Droid {
 	/// <summary>
 	///  Resource class
 	/// </summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
 		/// <summary>
@@ -206,6 +205,61 @@ namespace HouseProject.Droid {
             public const int view_texts_arrow = 2130968739;
             public const int view_texts_info = 2130968740;
             public const int vpi__tab = 2130968741;
+            public const int Activity_Register = 2130968742;
+            public const int Activity_ResetPassword = 2130968743;
+            public const int Activity_ServiceRequest = 2130968744;
+            public const int Activity_User = 2130968745;
+            public const int CommentsList = 2130968746;
+            public const int CustomViewRegisterEmergency = 2130968747;
+            public const int DatePopupWindowLayout = 2130968748;
+            public const int ImageDescriptionLayout = 2130968749;
+            public const int InfoTextsLayout = 2130968750;
+            public const int MenuItemExpendableLayout = 2130968751;
+            public const int MenuItemLayout = 2130968752;
+            public const int MyRequestDetailLayout = 2130968753;
+            public const int SearchHomeLayout = 2130968754;
+            public const int ServiceRequestPicklists = 2130968755;
+            public const int ServiceRequestResult = 2130968756;
+            public const int TextViewMedium = 2130968757;
+            public const int activity_chat_menu = 2130968758;
+            public const int activity_documents = 2130968759;
+            public const int activity_emergency_picklist = 2130968760;
+            public const int activity_rtc = 2130968761;
+            public const int cell_seletable_address = 2130968762;
+            public const int chat_menu_view_holder = 2130968763;
+            public const int co_auto_complete_edittext = 2130968764;
+            public const int co_checkboxview = 2130968765;
+            public const int co_edittext = 2130968766;
+            public const int co_picklist = 2130968767;
+            public const int co_viewpagerimages = 2130968768;
+            public const int common_webview = 2130968769;
+            public const int dialog_default_pic = 2130968770;
+            public const int drop_down_list = 2130968771;
+            public const int emergency_request = 2130968772;
+            public const int estimate_dialog_vote_view = 2130968773;
+            public const int estimate_img_view = 2130968774;
+            public const int estimate_info_view = 2130968775;
+            public const int estimate_paymant_item = 2130968776;
+            public const int estimate_view = 2130968777;
+            public const int item_lightbox = 2130968778;
+            public const int listview_dropdown = 2130968779;
+            public const int menu_child_item = 2130968780;
+            public const int notification_item = 2130968781;
+            public const int notifications = 2130968782;
+            public const int offer_details = 2130968783;
+            public const int offers_item = 2130968784;
+            public const int professional_detail = 2130968785;
+            public const int professional_item = 2130968786;
+            public const int professional_service_item = 2130968787;
+            public const int professionals = 2130968788;
+            public const int progress_item = 2130968789;
+            public const int rating_item = 2130968790;
+            public const int rv_img = 2130968791;
+            public const int technicians = 2130968792;
+            public const int text_bold_view = 2130968793;
+            public const int user_item = 2130968794;
+            public const int view_menu = 2130968795;
+            public const int view_percentage = 2130968796;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

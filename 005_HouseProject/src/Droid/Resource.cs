@@ -2,7 +2,6 @@ using System.CodeDom.Compiler;
 
 namespace HouseProject.Droid
 {
-    [GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
     public partial class Resource
     {
         public partial class Style

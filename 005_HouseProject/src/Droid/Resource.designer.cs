@@ -1722,6 +1722,813 @@ namespace HouseProject.Droid
 			// aapt resource value: 2131624006
 			public const int wrap_content = 2131624006;
 			
+			// aapt resource value: 2131624506
+			public const int AcquiredDateEditText = 2131624506;
+			
+			// aapt resource value: 2131624507
+			public const int Address = 2131624507;
+			
+			// aapt resource value: 2131624508
+			public const int AutoCompleteTextView = 2131624508;
+			
+			// aapt resource value: 2131624509
+			public const int BrandsPickList = 2131624509;
+			
+			// aapt resource value: 2131624510
+			public const int CheckBoxObj = 2131624510;
+			
+			// aapt resource value: 2131624511
+			public const int Close = 2131624511;
+			
+			// aapt resource value: 2131624512
+			public const int Content = 2131624512;
+			
+			// aapt resource value: 2131624513
+			public const int DateRequest = 2131624513;
+			
+			// aapt resource value: 2131624514
+			public const int DateRequestValue = 2131624514;
+			
+			// aapt resource value: 2131624515
+			public const int DescEditText = 2131624515;
+			
+			// aapt resource value: 2131624516
+			public const int DiscoverPhotoView = 2131624516;
+			
+			// aapt resource value: 2131624517
+			public const int EditText = 2131624517;
+			
+			// aapt resource value: 2131624518
+			public const int Footer = 2131624518;
+			
+			// aapt resource value: 2131624519
+			public const int Foto = 2131624519;
+			
+			// aapt resource value: 2131624520
+			public const int HintText = 2131624520;
+			
+			// aapt resource value: 2131624521
+			public const int ImgArrow = 2131624521;
+			
+			// aapt resource value: 2131624522
+			public const int LabelPhotoView = 2131624522;
+			
+			// aapt resource value: 2131624523
+			public const int MaintenanceNote = 2131624523;
+			
+			// aapt resource value: 2131624524
+			public const int MaintenanceWhen = 2131624524;
+			
+			// aapt resource value: 2131624525
+			public const int ModelEditText = 2131624525;
+			
+			// aapt resource value: 2131624526
+			public const int Next = 2131624526;
+			
+			// aapt resource value: 2131624527
+			public const int NrRequest = 2131624527;
+			
+			// aapt resource value: 2131624528
+			public const int NrRequestValue = 2131624528;
+			
+			// aapt resource value: 2131624529
+			public const int Picklist = 2131624529;
+			
+			// aapt resource value: 2131624530
+			public const int ProgressBar = 2131624530;
+			
+			// aapt resource value: 2131624531
+			public const int RecyclerView = 2131624531;
+			
+			// aapt resource value: 2131624532
+			public const int S1 = 2131624532;
+			
+			// aapt resource value: 2131624533
+			public const int S1C1 = 2131624533;
+			
+			// aapt resource value: 2131624534
+			public const int S1C1_L = 2131624534;
+			
+			// aapt resource value: 2131624535
+			public const int S1C1_img = 2131624535;
+			
+			// aapt resource value: 2131624536
+			public const int S1C2 = 2131624536;
+			
+			// aapt resource value: 2131624537
+			public const int S1C2_L = 2131624537;
+			
+			// aapt resource value: 2131624538
+			public const int S1C2_img = 2131624538;
+			
+			// aapt resource value: 2131624539
+			public const int S1C3 = 2131624539;
+			
+			// aapt resource value: 2131624540
+			public const int S1C3_L = 2131624540;
+			
+			// aapt resource value: 2131624541
+			public const int S1C3_img = 2131624541;
+			
+			// aapt resource value: 2131624542
+			public const int S1C4 = 2131624542;
+			
+			// aapt resource value: 2131624543
+			public const int S1C4_L = 2131624543;
+			
+			// aapt resource value: 2131624544
+			public const int S1C4_img = 2131624544;
+			
+			// aapt resource value: 2131624545
+			public const int S2 = 2131624545;
+			
+			// aapt resource value: 2131624546
+			public const int S2C1 = 2131624546;
+			
+			// aapt resource value: 2131624547
+			public const int S2C1_L = 2131624547;
+			
+			// aapt resource value: 2131624548
+			public const int S2C1_img = 2131624548;
+			
+			// aapt resource value: 2131624549
+			public const int S2C2 = 2131624549;
+			
+			// aapt resource value: 2131624550
+			public const int S2C2_L = 2131624550;
+			
+			// aapt resource value: 2131624551
+			public const int S2C2_img = 2131624551;
+			
+			// aapt resource value: 2131624552
+			public const int S2C3 = 2131624552;
+			
+			// aapt resource value: 2131624553
+			public const int S2C3_L = 2131624553;
+			
+			// aapt resource value: 2131624554
+			public const int S2C3_img = 2131624554;
+			
+			// aapt resource value: 2131624555
+			public const int S2C4 = 2131624555;
+			
+			// aapt resource value: 2131624556
+			public const int S2C4_L = 2131624556;
+			
+			// aapt resource value: 2131624557
+			public const int S2C4_img = 2131624557;
+			
+			// aapt resource value: 2131624558
+			public const int SOS = 2131624558;
+			
+			// aapt resource value: 2131624559
+			public const int SendBtn = 2131624559;
+			
+			// aapt resource value: 2131624560
+			public const int ServiceRequested = 2131624560;
+			
+			// aapt resource value: 2131624561
+			public const int ServiceRequestedValue = 2131624561;
+			
+			// aapt resource value: 2131624562
+			public const int SubTitle = 2131624562;
+			
+			// aapt resource value: 2131624563
+			public const int Subtitle = 2131624563;
+			
+			// aapt resource value: 2131624564
+			public const int SubtitleLbl = 2131624564;
+			
+			// aapt resource value: 2131624565
+			public const int TextSOS = 2131624565;
+			
+			// aapt resource value: 2131624566
+			public const int TextView = 2131624566;
+			
+			// aapt resource value: 2131624567
+			public const int TxtText = 2131624567;
+			
+			// aapt resource value: 2131624568
+			public const int TypePickList = 2131624568;
+			
+			// aapt resource value: 2131624569
+			public const int ViewAgreement = 2131624569;
+			
+			// aapt resource value: 2131624570
+			public const int ViewChooseDate = 2131624570;
+			
+			// aapt resource value: 2131624571
+			public const int ViewDate = 2131624571;
+			
+			// aapt resource value: 2131624572
+			public const int ViewDocument = 2131624572;
+			
+			// aapt resource value: 2131624573
+			public const int ViewInfo = 2131624573;
+			
+			// aapt resource value: 2131624574
+			public const int ViewNote = 2131624574;
+			
+			// aapt resource value: 2131624575
+			public const int ViewPaymant = 2131624575;
+			
+			// aapt resource value: 2131624576
+			public const int ViewPrice = 2131624576;
+			
+			// aapt resource value: 2131624577
+			public const int ViewTime = 2131624577;
+			
+			// aapt resource value: 2131624578
+			public const int WebView = 2131624578;
+			
+			// aapt resource value: 2131624579
+			public const int acquire_data_lbl = 2131624579;
+			
+			// aapt resource value: 2131624580
+			public const int addressBtn = 2131624580;
+			
+			// aapt resource value: 2131624581
+			public const int addressView = 2131624581;
+			
+			// aapt resource value: 2131624582
+			public const int agendaView = 2131624582;
+			
+			// aapt resource value: 2131624583
+			public const int arrowImg = 2131624583;
+			
+			// aapt resource value: 2131624584
+			public const int audio_toggle_button = 2131624584;
+			
+			// aapt resource value: 2131624585
+			public const int autoCompleteTextView = 2131624585;
+			
+			// aapt resource value: 2131624586
+			public const int autoCompleteTextView_Province = 2131624586;
+			
+			// aapt resource value: 2131624587
+			public const int birthdayEdit = 2131624587;
+			
+			// aapt resource value: 2131624588
+			public const int brand_lbl = 2131624588;
+			
+			// aapt resource value: 2131624589
+			public const int bt_menu_image_view = 2131624589;
+			
+			// aapt resource value: 2131624590
+			public const int bt_menu_text_view = 2131624590;
+			
+			// aapt resource value: 2131624591
+			public const int btnOk = 2131624591;
+			
+			// aapt resource value: 2131624592
+			public const int btn_delete = 2131624592;
+			
+			// aapt resource value: 2131624593
+			public const int but_add = 2131624593;
+			
+			// aapt resource value: 2131624594
+			public const int button_chat = 2131624594;
+			
+			// aapt resource value: 2131624595
+			public const int button_comments = 2131624595;
+			
+			// aapt resource value: 2131624596
+			public const int button_techniques = 2131624596;
+			
+			// aapt resource value: 2131624597
+			public const int button_vote = 2131624597;
+			
+			// aapt resource value: 2131624598
+			public const int cancelBtn = 2131624598;
+			
+			// aapt resource value: 2131624599
+			public const int complainBtn = 2131624599;
+			
+			// aapt resource value: 2131624600
+			public const int confirmBtn = 2131624600;
+			
+			// aapt resource value: 2131624601
+			public const int confirmPasswordEdit = 2131624601;
+			
+			// aapt resource value: 2131624602
+			public const int containerView = 2131624602;
+			
+			// aapt resource value: 2131624603
+			public const int cpiImages = 2131624603;
+			
+			// aapt resource value: 2131624604
+			public const int datePicker = 2131624604;
+			
+			// aapt resource value: 2131624605
+			public const int descriptionEdt = 2131624605;
+			
+			// aapt resource value: 2131624606
+			public const int documentRadioBtn = 2131624606;
+			
+			// aapt resource value: 2131624607
+			public const int ed_comment = 2131624607;
+			
+			// aapt resource value: 2131624608
+			public const int emailEdit = 2131624608;
+			
+			// aapt resource value: 2131624609
+			public const int emailEdt = 2131624609;
+			
+			// aapt resource value: 2131624610
+			public const int emergency_content = 2131624610;
+			
+			// aapt resource value: 2131624611
+			public const int emergency_picklist_address = 2131624611;
+			
+			// aapt resource value: 2131624612
+			public const int emergency_picklist_images = 2131624612;
+			
+			// aapt resource value: 2131624613
+			public const int emergency_picklist_note = 2131624613;
+			
+			// aapt resource value: 2131624614
+			public const int emergency_picklist_send_btn = 2131624614;
+			
+			// aapt resource value: 2131624615
+			public const int emergency_picklist_user = 2131624615;
+			
+			// aapt resource value: 2131624616
+			public const int emergency_picklist_when = 2131624616;
+			
+			// aapt resource value: 2131624617
+			public const int emergency_send_foto_btn = 2131624617;
+			
+			// aapt resource value: 2131624618
+			public const int estimate_cancel_awarded = 2131624618;
+			
+			// aapt resource value: 2131624619
+			public const int estimate_cancel_high = 2131624619;
+			
+			// aapt resource value: 2131624620
+			public const int estimate_cancel_late = 2131624620;
+			
+			// aapt resource value: 2131624621
+			public const int estimate_cancel_other = 2131624621;
+			
+			// aapt resource value: 2131624622
+			public const int estimate_cancel_other_edit = 2131624622;
+			
+			// aapt resource value: 2131624623
+			public const int estimate_cancel_quote = 2131624623;
+			
+			// aapt resource value: 2131624624
+			public const int estimate_cancel_rude = 2131624624;
+			
+			// aapt resource value: 2131624625
+			public const int estimate_confirm_txt_date = 2131624625;
+			
+			// aapt resource value: 2131624626
+			public const int estimate_confirm_view_time = 2131624626;
+			
+			// aapt resource value: 2131624627
+			public const int estimate_dialog_reject_txt_title = 2131624627;
+			
+			// aapt resource value: 2131624628
+			public const int et_address = 2131624628;
+			
+			// aapt resource value: 2131624629
+			public const int et_city = 2131624629;
+			
+			// aapt resource value: 2131624630
+			public const int et_first_date = 2131624630;
+			
+			// aapt resource value: 2131624631
+			public const int et_name = 2131624631;
+			
+			// aapt resource value: 2131624632
+			public const int et_postalCode = 2131624632;
+			
+			// aapt resource value: 2131624633
+			public const int et_search_text = 2131624633;
+			
+			// aapt resource value: 2131624634
+			public const int et_second_date = 2131624634;
+			
+			// aapt resource value: 2131624635
+			public const int et_type = 2131624635;
+			
+			// aapt resource value: 2131624636
+			public const int expirationDateEdt = 2131624636;
+			
+			// aapt resource value: 2131624637
+			public const int facebookLoginBtn = 2131624637;
+			
+			// aapt resource value: 2131624638
+			public const int femaleRadioBtn = 2131624638;
+			
+			// aapt resource value: 2131624639
+			public const int firstReminderEdt = 2131624639;
+			
+			// aapt resource value: 2131624640
+			public const int fl_container = 2131624640;
+			
+			// aapt resource value: 2131624641
+			public const int forgotPassBtn = 2131624641;
+			
+			// aapt resource value: 2131624642
+			public const int genderHint = 2131624642;
+			
+			// aapt resource value: 2131624643
+			public const int genderHintText = 2131624643;
+			
+			// aapt resource value: 2131624644
+			public const int hangup_button = 2131624644;
+			
+			// aapt resource value: 2131624645
+			public const int homeEmergency = 2131624645;
+			
+			// aapt resource value: 2131624646
+			public const int homeView = 2131624646;
+			
+			// aapt resource value: 2131624647
+			public const int houseApplianceRadioBtn = 2131624647;
+			
+			// aapt resource value: 2131624648
+			public const int image_professional = 2131624648;
+			
+			// aapt resource value: 2131624649
+			public const int image_view = 2131624649;
+			
+			// aapt resource value: 2131624650
+			public const int imgAddress = 2131624650;
+			
+			// aapt resource value: 2131624651
+			public const int imgBackground = 2131624651;
+			
+			// aapt resource value: 2131624652
+			public const int imgBackgroundImageDescription = 2131624652;
+			
+			// aapt resource value: 2131624653
+			public const int imgIconImageDescription = 2131624653;
+			
+			// aapt resource value: 2131624654
+			public const int imgLighbox = 2131624654;
+			
+			// aapt resource value: 2131624655
+			public const int imgLogo = 2131624655;
+			
+			// aapt resource value: 2131624656
+			public const int imgMenuArrow = 2131624656;
+			
+			// aapt resource value: 2131624657
+			public const int img_icon = 2131624657;
+			
+			// aapt resource value: 2131624658
+			public const int info_button = 2131624658;
+			
+			// aapt resource value: 2131624659
+			public const int issueDateEdt = 2131624659;
+			
+			// aapt resource value: 2131624660
+			public const int item_search = 2131624660;
+			
+			// aapt resource value: 2131624661
+			public const int iv_container = 2131624661;
+			
+			// aapt resource value: 2131624662
+			public const int iv_logo = 2131624662;
+			
+			// aapt resource value: 2131624663
+			public const int label_percent = 2131624663;
+			
+			// aapt resource value: 2131624664
+			public const int listDropDown = 2131624664;
+			
+			// aapt resource value: 2131624665
+			public const int listview = 2131624665;
+			
+			// aapt resource value: 2131624666
+			public const int ll_container = 2131624666;
+			
+			// aapt resource value: 2131624667
+			public const int loginBtn = 2131624667;
+			
+			// aapt resource value: 2131624668
+			public const int logo = 2131624668;
+			
+			// aapt resource value: 2131624669
+			public const int maleRadioBtn = 2131624669;
+			
+			// aapt resource value: 2131624670
+			public const int minAgeCheckBox = 2131624670;
+			
+			// aapt resource value: 2131624671
+			public const int model_lbl = 2131624671;
+			
+			// aapt resource value: 2131624672
+			public const int myRequestView = 2131624672;
+			
+			// aapt resource value: 2131624673
+			public const int nameEdit = 2131624673;
+			
+			// aapt resource value: 2131624674
+			public const int nameEdit2 = 2131624674;
+			
+			// aapt resource value: 2131624675
+			public const int newPasswordEdit = 2131624675;
+			
+			// aapt resource value: 2131624676
+			public const int newsCheckBox = 2131624676;
+			
+			// aapt resource value: 2131624677
+			public const int newsRadioBtn = 2131624677;
+			
+			// aapt resource value: 2131624678
+			public const int no_value_view = 2131624678;
+			
+			// aapt resource value: 2131624679
+			public const int notificationEdt = 2131624679;
+			
+			// aapt resource value: 2131624680
+			public const int nr = 2131624680;
+			
+			// aapt resource value: 2131624681
+			public const int offersView = 2131624681;
+			
+			// aapt resource value: 2131624682
+			public const int oldPasswordEdit = 2131624682;
+			
+			// aapt resource value: 2131624683
+			public const int passEdit = 2131624683;
+			
+			// aapt resource value: 2131624684
+			public const int passwordConfirmEdit = 2131624684;
+			
+			// aapt resource value: 2131624685
+			public const int passwordEdit = 2131624685;
+			
+			// aapt resource value: 2131624686
+			public const int payBtn = 2131624686;
+			
+			// aapt resource value: 2131624687
+			public const int privacyCheckBox = 2131624687;
+			
+			// aapt resource value: 2131624688
+			public const int profileView = 2131624688;
+			
+			// aapt resource value: 2131624689
+			public const int progressBar1 = 2131624689;
+			
+			// aapt resource value: 2131624690
+			public const int promoCheckBox = 2131624690;
+			
+			// aapt resource value: 2131624691
+			public const int promoRadioBtn = 2131624691;
+			
+			// aapt resource value: 2131624692
+			public const int radioFemale = 2131624692;
+			
+			// aapt resource value: 2131624693
+			public const int radioMale = 2131624693;
+			
+			// aapt resource value: 2131624694
+			public const int ratingBbar_custom = 2131624694;
+			
+			// aapt resource value: 2131624695
+			public const int rating_bar_view = 2131624695;
+			
+			// aapt resource value: 2131624696
+			public const int recyclerview = 2131624696;
+			
+			// aapt resource value: 2131624697
+			public const int registerAddressEdit = 2131624697;
+			
+			// aapt resource value: 2131624698
+			public const int registerBliEdit = 2131624698;
+			
+			// aapt resource value: 2131624699
+			public const int registerBtn = 2131624699;
+			
+			// aapt resource value: 2131624700
+			public const int registerBtn2 = 2131624700;
+			
+			// aapt resource value: 2131624701
+			public const int registerCityEdit = 2131624701;
+			
+			// aapt resource value: 2131624702
+			public const int registerMobileEdit = 2131624702;
+			
+			// aapt resource value: 2131624703
+			public const int registerPhoneEdit = 2131624703;
+			
+			// aapt resource value: 2131624704
+			public const int registerPostalEdit = 2131624704;
+			
+			// aapt resource value: 2131624705
+			public const int registration_address = 2131624705;
+			
+			// aapt resource value: 2131624706
+			public const int registration_city = 2131624706;
+			
+			// aapt resource value: 2131624707
+			public const int registration_name = 2131624707;
+			
+			// aapt resource value: 2131624708
+			public const int registration_phone = 2131624708;
+			
+			// aapt resource value: 2131624709
+			public const int registration_postal_code = 2131624709;
+			
+			// aapt resource value: 2131624710
+			public const int registration_register = 2131624710;
+			
+			// aapt resource value: 2131624711
+			public const int reminderEdt = 2131624711;
+			
+			// aapt resource value: 2131624712
+			public const int remote_video_view = 2131624712;
+			
+			// aapt resource value: 2131624713
+			public const int requestBtn = 2131624713;
+			
+			// aapt resource value: 2131624714
+			public const int resetBtn = 2131624714;
+			
+			// aapt resource value: 2131624715
+			public const int resetPasswordBtn = 2131624715;
+			
+			// aapt resource value: 2131624716
+			public const int rootRGrp = 2131624716;
+			
+			// aapt resource value: 2131624717
+			public const int rvMenuChilds = 2131624717;
+			
+			// aapt resource value: 2131624718
+			public const int rv_list = 2131624718;
+			
+			// aapt resource value: 2131624719
+			public const int saveBtn = 2131624719;
+			
+			// aapt resource value: 2131624720
+			public const int sc_root = 2131624720;
+			
+			// aapt resource value: 2131624721
+			public const int searchEdit = 2131624721;
+			
+			// aapt resource value: 2131624722
+			public const int secondReminderEdt = 2131624722;
+			
+			// aapt resource value: 2131624723
+			public const int select = 2131624723;
+			
+			// aapt resource value: 2131624724
+			public const int sendBtn = 2131624724;
+			
+			// aapt resource value: 2131624725
+			public const int telefoneEdit = 2131624725;
+			
+			// aapt resource value: 2131624726
+			public const int telemovelEdit = 2131624726;
+			
+			// aapt resource value: 2131624727
+			public const int termCheckBox = 2131624727;
+			
+			// aapt resource value: 2131624728
+			public const int textButDetails = 2131624728;
+			
+			// aapt resource value: 2131624729
+			public const int textPercent = 2131624729;
+			
+			// aapt resource value: 2131624730
+			public const int textViewConfirm = 2131624730;
+			
+			// aapt resource value: 2131624731
+			public const int textViewTerms = 2131624731;
+			
+			// aapt resource value: 2131624732
+			public const int text_button_chat = 2131624732;
+			
+			// aapt resource value: 2131624733
+			public const int text_button_comments = 2131624733;
+			
+			// aapt resource value: 2131624734
+			public const int text_button_techniques = 2131624734;
+			
+			// aapt resource value: 2131624735
+			public const int text_button_vote = 2131624735;
+			
+			// aapt resource value: 2131624736
+			public const int text_view = 2131624736;
+			
+			// aapt resource value: 2131624737
+			public const int titleTxt = 2131624737;
+			
+			// aapt resource value: 2131624738
+			public const int tv_date = 2131624738;
+			
+			// aapt resource value: 2131624739
+			public const int tv_first_date = 2131624739;
+			
+			// aapt resource value: 2131624740
+			public const int tv_message = 2131624740;
+			
+			// aapt resource value: 2131624741
+			public const int tv_name = 2131624741;
+			
+			// aapt resource value: 2131624742
+			public const int tv_second_date = 2131624742;
+			
+			// aapt resource value: 2131624743
+			public const int tv_title = 2131624743;
+			
+			// aapt resource value: 2131624744
+			public const int txtDateArticle = 2131624744;
+			
+			// aapt resource value: 2131624745
+			public const int txtDateWarning = 2131624745;
+			
+			// aapt resource value: 2131624746
+			public const int txtLblView = 2131624746;
+			
+			// aapt resource value: 2131624747
+			public const int txtMenuRightText = 2131624747;
+			
+			// aapt resource value: 2131624748
+			public const int txtMenuTitle = 2131624748;
+			
+			// aapt resource value: 2131624749
+			public const int txtNameArticle = 2131624749;
+			
+			// aapt resource value: 2131624750
+			public const int txtNameWarning = 2131624750;
+			
+			// aapt resource value: 2131624751
+			public const int txtNrArticle = 2131624751;
+			
+			// aapt resource value: 2131624752
+			public const int txtNrWarning = 2131624752;
+			
+			// aapt resource value: 2131624753
+			public const int txtPasswordHint = 2131624753;
+			
+			// aapt resource value: 2131624754
+			public const int txtPickerTime = 2131624754;
+			
+			// aapt resource value: 2131624755
+			public const int txtTextView = 2131624755;
+			
+			// aapt resource value: 2131624756
+			public const int txtTitleImageDescription = 2131624756;
+			
+			// aapt resource value: 2131624757
+			public const int txtWarningPortal = 2131624757;
+			
+			// aapt resource value: 2131624758
+			public const int txt_description = 2131624758;
+			
+			// aapt resource value: 2131624759
+			public const int txt_error = 2131624759;
+			
+			// aapt resource value: 2131624760
+			public const int txt_title = 2131624760;
+			
+			// aapt resource value: 2131624761
+			public const int type_lbl = 2131624761;
+			
+			// aapt resource value: 2131624762
+			public const int userEdit = 2131624762;
+			
+			// aapt resource value: 2131624763
+			public const int userView = 2131624763;
+			
+			// aapt resource value: 2131624764
+			public const int value_percent = 2131624764;
+			
+			// aapt resource value: 2131624765
+			public const int vatEdit = 2131624765;
+			
+			// aapt resource value: 2131624766
+			public const int video_toggle_button = 2131624766;
+			
+			// aapt resource value: 2131624767
+			public const int viewLine = 2131624767;
+			
+			// aapt resource value: 2131624768
+			public const int view_cell = 2131624768;
+			
+			// aapt resource value: 2131624769
+			public const int view_email = 2131624769;
+			
+			// aapt resource value: 2131624770
+			public const int view_percent = 2131624770;
+			
+			// aapt resource value: 2131624771
+			public const int view_phone = 2131624771;
+			
+			// aapt resource value: 2131624772
+			public const int view_timetable = 2131624772;
+			
+			// aapt resource value: 2131624773
+			public const int vpImages = 2131624773;
+			
+			// aapt resource value: 2131624774
+			public const int webview = 2131624774;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1782,6 +2589,245 @@ namespace HouseProject.Droid
 			private Integer()
 			{
 			}
+		}
+		
+		public class Dimension
+		{
+			
+			// aapt resource value: 2131427328
+			public const int default_padding = 2131427328;
+			
+			// aapt resource value: 2131427329
+			public const int estimate_img_size = 2131427329;
+			
+			// aapt resource value: 2131427330
+			public const int font_size_sm = 2131427330;
+			
+			// aapt resource value: 2131427331
+			public const int textSizeSmall = 2131427331;
+			
+			static Dimension()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Dimension()
+			{
+			}
+		}
+		
+		public class Drawable
+		{
+			
+			// aapt resource value: 2130837504
+			public const int apple_pay = 2130837504;
+			
+			// aapt resource value: 2130837505
+			public const int bell_off = 2130837505;
+			
+			// aapt resource value: 2130837506
+			public const int bell_on = 2130837506;
+			
+			// aapt resource value: 2130837507
+			public const int bg_spinner_between = 2130837507;
+			
+			// aapt resource value: 2130837508
+			public const int bg_spinner_bottom = 2130837508;
+			
+			// aapt resource value: 2130837509
+			public const int bg_spinner_only_1_item = 2130837509;
+			
+			// aapt resource value: 2130837510
+			public const int bg_spinner_top = 2130837510;
+			
+			// aapt resource value: 2130837511
+			public const int calendar = 2130837511;
+			
+			// aapt resource value: 2130837512
+			public const int checkbox_selector = 2130837512;
+			
+			// aapt resource value: 2130837513
+			public const int contansts = 2130837513;
+			
+			// aapt resource value: 2130837514
+			public const int ic_arrow_up = 2130837514;
+			
+			// aapt resource value: 2130837515
+			public const int ic_menu_logo = 2130837515;
+			
+			// aapt resource value: 2130837516
+			public const int ico_add = 2130837516;
+			
+			// aapt resource value: 2130837517
+			public const int ico_phone = 2130837517;
+			
+			// aapt resource value: 2130837518
+			public const int icon_video_call_microphone_off = 2130837518;
+			
+			// aapt resource value: 2130837519
+			public const int icon_video_call_microphone_on = 2130837519;
+			
+			// aapt resource value: 2130837520
+			public const int login_sing_normal_back = 2130837520;
+			
+			// aapt resource value: 2130837521
+			public const int paymant_icon = 2130837521;
+			
+			// aapt resource value: 2130837522
+			public const int paypal = 2130837522;
+			
+			// aapt resource value: 2130837523
+			public const int pdf = 2130837523;
+			
+			static Drawable()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable()
+			{
+			}
+		}
+		
+		public partial class Styleable
+		{
+			
+			public static int[] ActionBar;
+			
+			public static int[] ActionBarLayout;
+			
+			public static int[] ActionMenuItemView;
+			
+			public static int[] ActionMode;
+			
+			public static int[] ActivityChooserView;
+			
+			public static int[] AlertDialog;
+			
+			public static int[] AppBarLayout;
+			
+			public static int[] AppBarLayoutStates;
+			
+			public static int[] AppBarLayout_Layout;
+			
+			public static int[] AppCompatImageView;
+			
+			public static int[] AppCompatSeekBar;
+			
+			public static int[] AppCompatTextHelper;
+			
+			public static int[] AppCompatTextView;
+			
+			public static int[] AppCompatTheme;
+			
+			public static int[] BottomNavigationView;
+			
+			public static int[] BottomSheetBehavior_Layout;
+			
+			public static int[] ButtonBarLayout;
+			
+			public static int[] CardView;
+			
+			public static int[] CirclePageIndicator;
+			
+			public static int[] CollapsingToolbarLayout;
+			
+			public static int[] CollapsingToolbarLayout_Layout;
+			
+			public static int[] ColorStateListItem;
+			
+			public static int[] CompoundButton;
+			
+			public static int[] CoordinatorLayout;
+			
+			public static int[] CoordinatorLayout_Layout;
+			
+			public static int[] DesignTheme;
+			
+			public static int[] DrawerArrowToggle;
+			
+			public static int[] FloatingActionButton;
+			
+			public static int[] FloatingActionButton_Behavior_Layout;
+			
+			public static int[] FontFamily;
+			
+			public static int[] FontFamilyFont;
+			
+			public static int[] ForegroundLinearLayout;
+			
+			public static int[] GenericDraweeHierarchy;
+			
+			public static int[] LinearLayoutCompat;
+			
+			public static int[] LinearLayoutCompat_Layout;
+			
+			public static int[] ListPopupWindow;
+			
+			public static int[] LoadingImageView;
+			
+			public static int[] MenuGroup;
+			
+			public static int[] MenuItem;
+			
+			public static int[] MenuView;
+			
+			public static int[] NavigationView;
+			
+			public static int[] PopupWindow;
+			
+			public static int[] PopupWindowBackgroundState;
+			
+			public static int[] ProgressWheel;
+			
+			public static int[] RecycleListView;
+			
+			public static int[] RecyclerView;
+			
+			public static int[] ScrimInsetsFrameLayout;
+			
+			public static int[] ScrollBar;
+			
+			public static int[] ScrollingViewBehavior_Layout;
+			
+			public static int[] SearchView;
+			
+			public static int[] SignInButton;
+			
+			public static int[] SimpleDraweeView;
+			
+			public static int[] SnackbarLayout;
+			
+			public static int[] Spinner;
+			
+			public static int[] SwitchCompat;
+			
+			public static int[] TabItem;
+			
+			public static int[] TabLayout;
+			
+			public static int[] TextAppearance;
+			
+			public static int[] TextInputLayout;
+			
+			public static int[] TitlePageIndicator;
+			
+			public static int[] Toolbar;
+			
+			public static int[] View;
+			
+			public static int[] ViewBackgroundHelper;
+			
+			public static int[] ViewPagerIndicator;
+			
+			public static int[] ViewStubCompat;
+			
+			public static int[] com_facebook_like_view;
+			
+			public static int[] com_facebook_login_view;
+			
+			public static int[] com_facebook_profile_picture_view;
+			
 		}
 		
 	}
