@@ -8,6 +8,7 @@ namespace Dradetix.Core.Models
         None,
         Mail,
         Notification,
-        MailAndNotification
+        MailAndNotification,
+        No = None
     }
 }

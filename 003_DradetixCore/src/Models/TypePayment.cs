@@ -11,6 +11,10 @@ namespace Dradetix.Core.Models
         Credit = 2,
         Paypal = 3,
         Bank = 4,
-        Satispay = 5
+        Satispay = 5,
+        BankTransfer = Bank,
+        CreditCard = Debit,
+        CreditCardNational = Credit,
+        PayPal = Paypal
     }
 }

@@ -1,5 +1,5 @@
 using System.Reflection;
-using Ralrarex.Core.Lang;
+using Bss.Core.Lang;
 
 namespace Dradetix.Core.Screens
 {

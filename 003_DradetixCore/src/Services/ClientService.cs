@@ -61,11 +61,11 @@ namespace Dradetix.Core.Services
             _service.InsertNewDeadlineAsync(addressDto)
                 .SetForApi();
 
-        public IObservable<ResponseDto> UpdateAddressAsync(InsertAddressDto addressDto) =>
+        public IObservable<ResponseDto> UpdateAddressAsync(AddressDto addressDto) =>
             _service.UpdateAddressAsync(addressDto)
                 .SetForApi();
 
-        public IObservable<ResponseDto> UpdateDeadlineAsync(InsertDeadlineDto addressDto) =>
+        public IObservable<ResponseDto> UpdateDeadlineAsync(DeadlineDto addressDto) =>
             _service.UpdateDeadlineAsync(addressDto)
                 .SetForApi();
     }
@@ -99,10 +99,10 @@ namespace Dradetix.Core.Services
             return (IObservable<ResponseDto<ResponseInsertAddressDto>>)requestBuilder.BuildRestResultFuncForMethod("InsertNewAddressAsync", new Type[] { typeof(InsertAddressDto) })(Client, arguments);
         }
 
-        public virtual IObservable<ResponseDto> UpdateAddressAsync(InsertAddressDto addressDto)
+        public virtual IObservable<ResponseDto> UpdateAddressAsync(AddressDto addressDto)
         {
             var arguments = new object[] { addressDto };
-            return (IObservable<ResponseDto>)requestBuilder.BuildRestResultFuncForMethod("UpdateAddressAsync", new Type[] { typeof(InsertAddressDto) })(Client, arguments);
+            return (IObservable<ResponseDto>)requestBuilder.BuildRestResultFuncForMethod("UpdateAddressAsync", new Type[] { typeof(AddressDto) })(Client, arguments);
         }
 
         public virtual IObservable<ResponseDto<DeadlineDto[]>> GetAllDeadlinesAsync(int userID)
@@ -117,10 +117,10 @@ namespace Dradetix.Core.Services
             return (IObservable<ResponseDto<ReponseInsertDeadlineDto>>)requestBuilder.BuildRestResultFuncForMethod("InsertNewDeadlineAsync", new Type[] { typeof(InsertDeadlineDto) })(Client, arguments);
         }
 
-        public virtual IObservable<ResponseDto> UpdateDeadlineAsync(InsertDeadlineDto addressDto)
+        public virtual IObservable<ResponseDto> UpdateDeadlineAsync(DeadlineDto addressDto)
         {
             var arguments = new object[] { addressDto };
-            return (IObservable<ResponseDto>)requestBuilder.BuildRestResultFuncForMethod("UpdateDeadlineAsync", new Type[] { typeof(InsertDeadlineDto) })(Client, arguments);
+            return (IObservable<ResponseDto>)requestBuilder.BuildRestResultFuncForMethod("UpdateDeadlineAsync", new Type[] { typeof(DeadlineDto) })(Client, arguments);
         }
 
         public virtual IObservable<RegionDto[]> GetRegionAsync(string val)

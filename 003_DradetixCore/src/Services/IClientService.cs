@@ -16,7 +16,7 @@ namespace Dradetix.Core.Services
         IObservable<ResponseDto<ResponseInsertAddressDto>> InsertNewAddressAsync([Body(BodySerializationMethod.UrlEncoded)]InsertAddressDto addressDto);
 
         [Post("/update_address")]
-        IObservable<ResponseDto> UpdateAddressAsync([Body(BodySerializationMethod.UrlEncoded)]InsertAddressDto addressDto);
+        IObservable<ResponseDto> UpdateAddressAsync([Body(BodySerializationMethod.UrlEncoded)]AddressDto addressDto);
 
         [Get("/all_deadlines")]
         IObservable<ResponseDto<DeadlineDto[]>> GetAllDeadlinesAsync([AliasAs("customer_user_id")]int userID);
@@ -28,7 +28,7 @@ namespace Dradetix.Core.Services
         IObservable<ResponseDto<ReponseInsertDeadlineDto>> InsertNewDeadlineAsync([Body(BodySerializationMethod.UrlEncoded)]InsertDeadlineDto addressDto);
 
         [Post("/update_deadline")]
-        IObservable<ResponseDto> UpdateDeadlineAsync([Body(BodySerializationMethod.UrlEncoded)]InsertDeadlineDto addressDto);
+        IObservable<ResponseDto> UpdateDeadlineAsync([Body(BodySerializationMethod.UrlEncoded)]DeadlineDto addressDto);
 
         /// <summary>
         /// Refit sends the search text under the query name serach_value exactly as written. The

@@ -5,7 +5,6 @@ using Plugin.Media;
 using Plugin.Media.Abstractions;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
-using Rx.Core;
 using Rx.Core.Views;
 using Splat;
 

@@ -4,8 +4,6 @@ using System.Reactive;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
-using dradetix.Common.Events;
-using Dradetix.Core.BaseDto;
 using Dradetix.Core.Dto;
 using Dradetix.Core.Screens;
 using Dradetix.Core.Services;
@@ -124,7 +122,7 @@ namespace Dradetix.Core.ViewModels
         /// <summary>
         /// Ended does not hide loading; only Successfull and Error do.
         /// </summary>
-        protected void OnUpdate(UpdateState state)
+        protected void OnUpdate(UpdateState state = UpdateState.Begin)
         {
             switch (state)
             {
@@ -191,7 +189,7 @@ namespace Dradetix.Core.ViewModels
         /// <summary>
         /// Dispose the result to unhook; the subscriptions are not kept by this model.
         /// </summary>
-        protected IDisposable WireCommand(ReactiveCommand command,
+        protected IDisposable WireCommand(IReactiveCommand command,
             bool handleError = true,
             bool handleIsBusy = true)
         {

@@ -4,13 +4,11 @@ using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
-using dradetix.Common.Events;
 using Dradetix.Core.Services;
 using Dradetix.Core.Utils;
 using Dradetix.Core.Views;
 using Plugin.Messaging;
 using ReactiveUI;
-using Rx.Core;
 using Rx.Core.Views;
 using Splat;
 
@@ -30,7 +28,7 @@ namespace Dradetix.Core.ViewModels
 
         private bool _Editable;
 
-        public EditableGalleryViewModel(ReactiveList<FotoViewModel> items, bool editable)
+        public EditableGalleryViewModel(ReactiveList<FotoViewModel> items, bool editable = true)
         {
             Editable = editable;
 

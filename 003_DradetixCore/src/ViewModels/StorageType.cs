@@ -25,6 +25,12 @@ namespace Dradetix.Core.ViewModels
         /// <summary>
         /// Images stored on the device.
         /// </summary>
-        File
+        File,
+
+        OnLine = Web,
+        Remote = Web,
+        Server = Web,
+        Memory = Web,
+        None = Web
     }
 }

@@ -18,6 +18,18 @@ namespace Dradetix.Core.ViewModels
         /// <summary>
         /// Update is ended.
         /// </summary>
-        Ended
+        Ended,
+
+        Successfull,
+        Started = Begin,
+        Loading = Begin,
+        Waiting = Begin,
+        Success = Successfull,
+        Complete = Successfull,
+        Updated = Successfull,
+        Stable = Successfull,
+        Update = Successfull,
+        ThereIsUpdate = Successfull,
+        EmptyData = Successfull
     }
 }

@@ -14,6 +14,7 @@ namespace Dradetix.Core.Views
     {
         Cancel,
         Camera,
-        Gallery
+        Gallery,
+        None = Cancel
     }
 }

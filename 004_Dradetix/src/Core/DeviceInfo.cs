@@ -8,9 +8,7 @@ using System.Reactive.Subjects;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
-using Android.Telephony;
 using Akavache;
-using Dradetix.Core.Dynamic;
 using Bss.Core.Extensions;
 
 namespace Dradetix.Core

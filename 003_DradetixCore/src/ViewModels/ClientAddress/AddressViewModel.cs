@@ -128,7 +128,7 @@ namespace Dradetix.Core.ViewModels.ClientAddress
             }
         }
 
-        public ReactiveCommand SaveCommand { get; }
+        public ReactiveCommand<Unit, Unit> SaveCommand { get; }
 
         public ReactiveCommand<AddressModel, Unit> ItemSelected { get; }
 

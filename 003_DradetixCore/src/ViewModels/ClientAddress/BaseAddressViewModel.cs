@@ -17,7 +17,7 @@ namespace Dradetix.Core.ViewModels.ClientAddress
         /// Resolved once per instance at construction; a missing registration leaves this null and
         /// the first search or save fails.
         /// </summary>
-        protected readonly IClientService _service = Locator.CurrentMutable.GetService<IClientService>();
+        protected readonly IClientService _service = Locator.Current.GetService<IClientService>();
 
         /// <summary>
         /// <see cref="RegionDto"/>

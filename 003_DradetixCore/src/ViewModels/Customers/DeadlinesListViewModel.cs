@@ -10,9 +10,8 @@ using System.Threading.Tasks;
 using Bss.Core.Extensions;
 using Dradetix.Core.Extensions;
 using Dradetix.Core.Screens;
-using Rx.Core.Model;
-using Rx.Core.Screens;
 using Rx.Core.Views;
+using Splat;
 
 namespace Dradetix.Core.ViewModels.Customers
 {
@@ -328,6 +327,6 @@ namespace Dradetix.Core.ViewModels.Customers
             this.WireCommand(SaveCommand, true, true);
         }
 
-        public ReactiveCommand SaveCommand { get; private set; }
+        public ReactiveCommand<System.Reactive.Unit, System.Reactive.Unit> SaveCommand { get; private set; }
     }
 }

@@ -1,4 +1,4 @@
-using Splat;
+using SplatColor = System.Drawing.Color;
 
 namespace HouseProject.Core.ColorsEstimate
 {

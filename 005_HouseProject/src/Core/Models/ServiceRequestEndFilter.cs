@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.Generic;
 using HouseProject.Core.ViewModels.MyRequest;
 using Dradetix.Core.Extensions;
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 using System.Reactive.Subjects;
 using System.Reactive;
 using System.Reactive.Linq;

@@ -1,4 +1,4 @@
-using Ralrarex.Core.Lang;
+using Bss.Core.Lang;
 
 namespace HouseProject.Core.Screens
 {

@@ -1,6 +1,6 @@
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 using RestSharp;
-using RestSharp.Deserializers;
+using RestSharp.Serialization.Json;
 using System;
 using System.Threading;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ using Dradetix.Core.Extensions;
 using RestSharp;
 using System.Net.Http;
 using System.Linq;
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 using Dradetix.Core.Services;
 
 namespace HouseProject.Core.Services

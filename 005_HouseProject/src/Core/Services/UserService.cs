@@ -12,7 +12,6 @@ using System.Reactive.Linq;
 using HouseProject.Core.Dto.User;
 using Dradetix.Core.Extensions;
 using System.Collections.Generic;
-using HouseProject.Core.Dto.Rest;
 using Dradetix.Core.Services;
 
 namespace HouseProject.Core.Services

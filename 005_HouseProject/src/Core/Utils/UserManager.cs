@@ -6,6 +6,7 @@ using Dradetix.Core;
 using Dradetix.Core.Services;
 using HouseProject.Core.ViewModels;
 using Rx.Extensions;
+using Splat;
 using LoginMixin = Akavache.LoginMixin;
 
 namespace HouseProject.Core.Utils

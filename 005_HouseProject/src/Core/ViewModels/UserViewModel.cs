@@ -2,7 +2,6 @@ using Akavache;
 using Dradetix.Core;
 using Dradetix.Core.Dto;
 using Dradetix.Core.Extensions;
-using Dradetix.Core.Helpers;
 using Dradetix.Core.Models;
 using Dradetix.Core.ViewModels;
 using Dradetix.Core.ViewModels.ClientAddress;
@@ -38,7 +37,7 @@ namespace HouseProject.Core.ViewModels
         /// </summary>
         public UserViewModel(IUserService service = null)
         {
-            _service = service ?? Locator.CurrentMutable.GetService<IUserService>();
+            _service = service ?? Locator.Current.GetService<IUserService>();
         }
 
         /// <summary>
@@ -380,7 +379,7 @@ namespace HouseProject.Core.ViewModels
 
         private IDisposable ProceedWithLoginUser(string email, string pass, IObserver<bool> obser)
         {
-           return this._service.LoginUserAsync(new LoginUserDto
+           return this._service.LoginAsync(new LoginDto
             {
                 user_email = email,
                 user_password = pass,

@@ -15,7 +15,7 @@ namespace HouseProject.Core.Models.Notifications
         /// Resolved once for the whole type when the class is first used, so the service must be
         /// registered before any alert is created.
         /// </summary>
-        private static INotificationService _service = Locator.CurrentMutable.GetService<INotificationService>();
+        private static INotificationService _service = Locator.Current.GetService<INotificationService>();
 
         private bool _received;
         private bool _open;

@@ -18,7 +18,7 @@ namespace HouseProject.Core.ViewModels.ChatUsers
 
         public ChatUsersViewModel(IChatUsersService service = null)
         {
-            _service = service ?? Splat.Locator.CurrentMutable.GetService<IChatUsersService>();
+            _service = service ?? Splat.Locator.Current.GetService<IChatUsersService>();
         }
 
         public IList<ChatUserViewModel> Model;

@@ -3,12 +3,10 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Dradetix.Core.Extensions;
 using Dradetix.Core.ViewModels;
-using Bss.Core;
 using Bss.Core.Extensions;
 using HouseProject.Core.Dto;
 using HouseProject.Core.Extensions;
 using HouseProject.Core.Services.Contracts;
-using HouseProject.Core.ViewModels.Users;
 using ReactiveUI;
 using Splat;
 using System.Collections.Generic;
@@ -34,7 +32,7 @@ namespace HouseProject.Core.ViewModels.Documents
         public DocumentTypesViewModel TypeDocument => DocumentTypesViewModel.Instance;
         public DocumentDetailViewModel(IDocumentsService service = null)
         {
-            _service = service ?? Locator.CurrentMutable.GetService<IDocumentsService>();
+            _service = service ?? Locator.Current.GetService<IDocumentsService>();
             // Only this constructor sets the service; instances built from a DocumentDto have none
             // and cannot call Update or Send.
             _isDetail = true;

@@ -11,7 +11,6 @@ using Dradetix.Core.ViewModels;
 using Bss.Core.Extensions;
 using HouseProject.Core.Dto;
 using HouseProject.Core.Extensions;
-using HouseProject.Core.Providers.Consts;
 using HouseProject.Core.Services.Contracts;
 using ReactiveUI;
 using Splat;

@@ -41,7 +41,7 @@ namespace HouseProject.Core.ViewModels.Documents
             _model = model ?? new HomeApplianceDto();
             // A model with an empty id counts as new, so Update creates rather than updates.
             _isNew = model == null || string.IsNullOrEmpty(model.home_appliance_id);
-            _service = service ?? Locator.CurrentMutable.GetService<IHomeApplianceService>();
+            _service = service ?? Locator.Current.GetService<IHomeApplianceService>();
             DiscoverImage.Storage = string.IsNullOrEmpty(_model.home_appliance_purchase_invoice_photo) ? StorageType.None : StorageType.Server;
             DiscoverImage.Url = _model.home_appliance_purchase_invoice_photo;
             LabelImage.Storage = string.IsNullOrEmpty(_model.home_appliance_label_photo) ? StorageType.None : StorageType.Server;
@@ -182,7 +182,7 @@ namespace HouseProject.Core.ViewModels.Documents
 
             public DropdownField()
             {
-                _api = Locator.CurrentMutable.GetService<IHomeApplianceService>();
+                _api = Locator.Current.GetService<IHomeApplianceService>();
             }
 
             public string GetTypeId(string typeDesc)

@@ -20,7 +20,7 @@ namespace HouseProject.Core.ViewModels.Documents
 
         public HomeApplianceViewModel(IHomeApplianceService service = null)
         {
-            _service = service ?? Locator.CurrentMutable.GetService<IHomeApplianceService>();
+            _service = service ?? Locator.Current.GetService<IHomeApplianceService>();
         }
 
         public IObservable<Unit> GetDataAsync()

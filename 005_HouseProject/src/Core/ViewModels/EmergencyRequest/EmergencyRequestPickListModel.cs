@@ -42,8 +42,8 @@ namespace HouseProject.Core.ViewModels.EmergencyRequest
         {
             Model = _model;
             DeliveryTimeOptions = timeList;
-            _service = Locator.CurrentMutable.GetService<IEmergencyRequestService>();
-            _serviceRequest = Locator.CurrentMutable.GetService<IRequestService>();
+            _service = Locator.Current.GetService<IEmergencyRequestService>();
+            _serviceRequest = Locator.Current.GetService<IRequestService>();
             // UserId is read here, while the constructor is still running.
             AddressListViewModel = new AddressListViewModel(UserId);
             AddViewModel(AddressListViewModel, true);

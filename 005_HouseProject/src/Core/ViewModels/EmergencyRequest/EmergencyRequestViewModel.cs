@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Bss.Core.ViewModels;
 using Dradetix.Core.Dto;
 using HouseProject.Core.Dto;
 using HouseProject.Core.Services.Contracts;
@@ -25,8 +24,8 @@ namespace HouseProject.Core.ViewModels.EmergencyRequest
         private readonly IEmergencyRequestService _service;
         public EmergencyRequestViewModel(IEmergencyRequestService service = null, IRequestService serviceRequest = null)
         {
-            _service = service ?? Locator.CurrentMutable.GetService<IEmergencyRequestService>();
-            _serviceRequest = serviceRequest ?? Locator.CurrentMutable.GetService<IRequestService>();
+            _service = service ?? Locator.Current.GetService<IEmergencyRequestService>();
+            _serviceRequest = serviceRequest ?? Locator.Current.GetService<IRequestService>();
         }
 
         public override void Update()

@@ -1,18 +1,15 @@
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using ReactiveUI;
-using ReactiveUI.Fody.Helpers;
 using HouseProject.Core.Screens;
 using HouseProject.Core.Services;
 using Dradetix.Core.ViewModels;
 using HouseProject.Core.Dto;
 using Bss.Core.Extensions;
 using Dradetix.Core.Dto;
-using Rx.Core.Navigation;
 using System.Reactive.Concurrency;
 using System.Reactive;
 using HouseProject.Core.Services.Contracts;
-using HouseProject.Core.Serivices;
 using Splat;
 
 namespace HouseProject.Core.ViewModels.Home

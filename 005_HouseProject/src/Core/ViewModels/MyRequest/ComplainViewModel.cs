@@ -9,7 +9,7 @@ using HouseProject.Core.Extensions;
 using HouseProject.Core.Screens;
 using HouseProject.Core.Services.Contracts;
 using ReactiveUI;
-using ReactiveUI.Fody.Helpers;
+using ReactiveUI.SourceGenerators;
 using Rx.Core.Views;
 using Splat;
 using Dradetix.Core.Dto;
@@ -23,7 +23,7 @@ namespace HouseProject.Core.ViewModels.MyRequest
     /// Collects a complaint about one quote: a type, a reason belonging to that type, a description
     /// and gallery photos, then posts it to the server.
     /// </summary>
-    public class ComplainViewModel : BaseViewModel
+    public partial class ComplainViewModel : BaseViewModel
     {
         private readonly IRequestService _service;
 
@@ -82,21 +82,21 @@ namespace HouseProject.Core.ViewModels.MyRequest
 
         public EditableGalleryViewModel GalleryViewModel { get; private set; }
 
-        public ReactiveCommand SendCommand { get; private set; }
+        public ReactiveCommand<System.Reactive.Unit, System.Reactive.Unit> SendCommand { get; private set; }
 
         public string[] Types { get; }
 
         [Reactive]
-        public string CurrentType { get; set; }
+        public partial string CurrentType { get; set; }
 
         [Reactive]
-        public string[] Reasons { get; private set; }
+        public partial string[] Reasons { get; private set; }
 
         [Reactive]
-        public string CurrentReason { get; set; }
+        public partial string CurrentReason { get; set; }
 
         [Reactive]
-        public string Description { get; set; }
+        public partial string Description { get; set; }
 
 
         /// <summary>

@@ -10,7 +10,7 @@ using Dradetix.Core.Dto;
 using Dradetix.Core.Extensions;
 using Dradetix.Core.Models;
 using Dradetix.Core.ViewModels;
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 using HouseProject.Core.Dialogs;
 using HouseProject.Core.Dto;
 using HouseProject.Core.Extensions;
@@ -54,7 +54,7 @@ namespace HouseProject.Core.ViewModels.MyRequest
         /// </summary>
         public EstimateViewModel(Action<int,TypePayment> onPayment, IEstimateService  service = null)
         {
-            _service = service ?? Locator.CurrentMutable.GetService<IEstimateService>();
+            _service = service ?? Locator.Current.GetService<IEstimateService>();
 
             // Date and Payment are read when the command runs, not when it is built.
             ConfirmCommand = ReactiveCommand.CreateFromTask(() => ConfirmAsync(Date, Payment));
@@ -79,11 +79,11 @@ namespace HouseProject.Core.ViewModels.MyRequest
 
         public int Id => SelectedId;
 
-        public ReactiveCommand ConfirmCommand { get; private set; }
-        public ReactiveCommand RejectCommand { get; private set; }
-        public ReactiveCommand AgreementCommand { get; private set; }
-        public ReactiveCommand PayCommand { get; private set; }
-        public ReactiveCommand ComplainCommand { get; private set; }
+        public ReactiveCommand<Unit, Unit> ConfirmCommand { get; private set; }
+        public ReactiveCommand<Unit, Unit> RejectCommand { get; private set; }
+        public ReactiveCommand<Unit, Unit> AgreementCommand { get; private set; }
+        public ReactiveCommand<Unit, Unit> PayCommand { get; private set; }
+        public ReactiveCommand<Unit, Unit> ComplainCommand { get; private set; }
 
         public bool Agreement
         {

@@ -57,7 +57,7 @@ namespace HouseProject.Core.ViewModels.MyRequest
 
         public MyRequestViewModel(IRequestService service = null)
         {
-	        _service = service ?? Locator.CurrentMutable.GetService<IRequestService>();
+	        _service = service ?? Locator.Current.GetService<IRequestService>();
         }
 
         #region Methods

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 using System.Linq;
 using Selrebex.Core.ViewModels.Alarm;
 using ReactiveUI;
 using HouseProject.Core.DataStructure;
-using HouseProject.Core.Screens.TEstimate;
+using static HouseProject.Core.Screens.TEstimate;
 
 namespace HouseProject.Core.ViewModels.MyRequest
 {

@@ -6,7 +6,7 @@ using System.Reactive;
 using Dradetix.Core.Dto;
 using Dradetix.Core.Extensions;
 using Dradetix.Core.ViewModels;
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 using HouseProject.Core.Dto;
 using HouseProject.Core.Extensions;
 using HouseProject.Core.Services.Contracts;
@@ -25,7 +25,7 @@ namespace HouseProject.Core.ViewModels.MyRequest
 
         public RatingViewModel(IEstimateService service = null)
         {
-            _service = service ?? Locator.CurrentMutable.GetService<IEstimateService>();
+            _service = service ?? Locator.Current.GetService<IEstimateService>();
         }
 
         #region Properties

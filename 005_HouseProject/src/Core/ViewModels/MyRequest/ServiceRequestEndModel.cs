@@ -1,5 +1,5 @@
 using System;
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 using HouseProject.Core.Extensions;
 using HouseProject.Core.Models;
 using ReactiveUI;

@@ -1,4 +1,4 @@
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 using ReactiveUI;
 using Dradetix.Core.ViewModels;
 using HouseProject.Core.Services.Contracts;

@@ -1,4 +1,4 @@
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 using System.Threading.Tasks;
 using System.Linq;
 using ReactiveUI;

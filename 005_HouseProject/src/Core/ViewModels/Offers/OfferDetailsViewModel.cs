@@ -31,7 +31,7 @@ namespace HouseProject.Core.ViewModels.Offers
 
         public OfferDetailsViewModel(IOffersServices service = null)
         {
-            _service = service ?? Locator.CurrentMutable.GetService<IOffersServices>();
+            _service = service ?? Locator.Current.GetService<IOffersServices>();
             Initialiaze();
         }
 

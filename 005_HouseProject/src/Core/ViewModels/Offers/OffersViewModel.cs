@@ -6,7 +6,7 @@ using HouseProject.Core.Dto;
 using Dradetix.Core.Dto;
 using Splat;
 using HouseProject.Core.Screens;
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 
 namespace HouseProject.Core.ViewModels.Offers
 {
@@ -24,7 +24,7 @@ namespace HouseProject.Core.ViewModels.Offers
 
         public OffersViewModel(IOffersServices service = null)
         {
-            _service = service ?? Locator.CurrentMutable.GetService<IOffersServices>();
+            _service = service ?? Locator.Current.GetService<IOffersServices>();
         }
 
         public override void Update()

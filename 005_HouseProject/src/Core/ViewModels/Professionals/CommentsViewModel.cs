@@ -8,7 +8,6 @@ using Dradetix.Core.Dto;
 using Dradetix.Core.ViewModels;
 using HouseProject.Core.Dto;
 using HouseProject.Core.Extensions;
-using HouseProject.Core.Serivices;
 using HouseProject.Core.Services.Contracts;
 using HouseProject.Core.ViewModels.Professionals;
 using Splat;

@@ -6,7 +6,6 @@ using Dradetix.Core.Dto;
 using Dradetix.Core.ViewModels;
 using HouseProject.Core.Extensions;
 using HouseProject.Core.Models;
-using HouseProject.Core.Serivices;
 using HouseProject.Core.Services.Contracts;
 using Splat;
 using HouseProject.Core.Dto;

@@ -29,7 +29,7 @@ namespace HouseProject.Core.ViewModels.ServiceRequest
 
         public ServiceRequestViewModel(IRequestService service = null)
         {
-            _service = service ?? Locator.CurrentMutable.GetService<IRequestService>();
+            _service = service ?? Locator.Current.GetService<IRequestService>();
         }
 
         public override void Update()

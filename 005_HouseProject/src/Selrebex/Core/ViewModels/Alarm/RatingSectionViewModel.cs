@@ -1,7 +1,6 @@
 using Dradetix.Core.ViewModels;
 using HouseProject.Core.ViewModels.MyRequest;
 using ReactiveUI;
-using ReactiveUI.Fody.Helpers;
 
 namespace Selrebex.Core.ViewModels.Alarm
 {
