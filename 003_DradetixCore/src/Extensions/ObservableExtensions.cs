@@ -81,6 +81,8 @@ namespace Dradetix.Core.Extensions
             {
                 case WebException wex:
                     return IsRetryable(wex);
+                case System.Net.Http.HttpRequestException hex:
+                    return hex.HttpRequestError == System.Net.Http.HttpRequestError.ConnectionError || hex.HttpRequestError == System.Net.Http.HttpRequestError.ResponseEnded;
                 case ApiException aex:
                     System.Diagnostics.Debugger.Log(0, "ERROR", $"ApiException:{aex.Content}");
                     return ShouldRetryException(tryCount, aex.InnerException);

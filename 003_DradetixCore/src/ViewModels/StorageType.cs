@@ -27,6 +27,9 @@ namespace Dradetix.Core.ViewModels
         /// </summary>
         File,
 
+        /// <summary>
+        /// Other names of web images, as the view models call them.
+        /// </summary>
         OnLine = Web,
         Remote = Web,
         Server = Web,

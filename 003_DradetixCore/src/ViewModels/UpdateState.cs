@@ -20,7 +20,14 @@ namespace Dradetix.Core.ViewModels
         /// </summary>
         Ended,
 
+        /// <summary>
+        /// Update succeeded.
+        /// </summary>
         Successfull,
+
+        /// <summary>
+        /// Other names of the states above, as the view models call them.
+        /// </summary>
         Started = Begin,
         Loading = Begin,
         Waiting = Begin,
