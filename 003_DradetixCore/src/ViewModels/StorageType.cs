@@ -25,6 +25,15 @@ namespace Dradetix.Core.ViewModels
         /// <summary>
         /// Images stored on the device.
         /// </summary>
-        File
+        File,
+
+        /// <summary>
+        /// Other names of web images, as the view models call them.
+        /// </summary>
+        OnLine = Web,
+        Remote = Web,
+        Server = Web,
+        Memory = Web,
+        None = Web
     }
 }

@@ -18,6 +18,25 @@ namespace Dradetix.Core.ViewModels
         /// <summary>
         /// Update is ended.
         /// </summary>
-        Ended
+        Ended,
+
+        /// <summary>
+        /// Update succeeded.
+        /// </summary>
+        Successfull,
+
+        /// <summary>
+        /// Other names of the states above, as the view models call them.
+        /// </summary>
+        Started = Begin,
+        Loading = Begin,
+        Waiting = Begin,
+        Success = Successfull,
+        Complete = Successfull,
+        Updated = Successfull,
+        Stable = Successfull,
+        Update = Successfull,
+        ThereIsUpdate = Successfull,
+        EmptyData = Successfull
     }
 }
