@@ -153,9 +153,8 @@ namespace Server
                 ? Results.File(b, Types.TryGetContentType(name, out var t) ? t : "application/octet-stream") : Results.NotFound()));
             app.MapGet("/rest/estimates/generate_estimation_pdf", (int quote_id) => Pdf(() => s.QuotePdf(quote_id)));
             app.MapGet("/rest/estimates/generate_invoice", (int quote_id) => Pdf(() => s.InvoicePdf(quote_id)));
-            // The addresses derived from ApiUrl's origin, and the first commit's paths on that origin.
-            foreach (var (path, doc) in new[] { ("/privacy.pdf", "privacy"), ("/terms.pdf", "terms"),
-                ("/wp-content/uploads/2017/07/PRIVACY.pdf", "privacy"), ("/wp-content/uploads/2017/07/Termini-e-Condizioni.pdf", "terms") })
+            // The privacy and terms PDFs at the first commit's paths, on ApiUrl's origin (Constants.URLPrivacy, URLTerms).
+            foreach (var (path, doc) in new[] { ("/wp-content/uploads/2017/07/PRIVACY.pdf", "privacy"), ("/wp-content/uploads/2017/07/Termini-e-Condizioni.pdf", "terms") })
                 app.MapGet(path, () => Pdf(() => s.TextPdf(doc)));
 
             app.MapGet("/chat/chat_iframe", (int sender_id, int receiver_id) => Locked(() =>

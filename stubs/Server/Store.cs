@@ -354,10 +354,8 @@ namespace Server
 
         public object UpdateAddress(In f)
         {
-            var mine = Addresses.Where(a => a.customer_user_id == f.Int("customer_user_id")).ToList();
-            // The app's Refit client may drop customer_address_id (declared type InsertAddressDto): the name is the fallback key.
-            var a = mine.FirstOrDefault(x => x.customer_address_id == f.Int("customer_address_id"))
-                ?? mine.FirstOrDefault(x => x.customer_address_name == f["customer_address_name"]) ?? throw Missing("Indirizzo non trovato");
+            var a = Addresses.FirstOrDefault(x => x.customer_address_id == f.Int("customer_address_id") && x.customer_user_id == f.Int("customer_user_id"))
+                ?? throw Missing("Indirizzo non trovato");
             Bind(a, f, AddressKeys);
             return null;
         }
@@ -375,10 +373,8 @@ namespace Server
 
         public object UpdateDeadline(In f)
         {
-            var mine = Deadlines.Where(d => d.customer_user_id == f.Int("customer_user_id")).ToList();
-            // As for addresses, customer_deadline_id may be missing: the name is the fallback key.
-            var d = mine.FirstOrDefault(x => x.customer_deadline_id == f.Int("customer_deadline_id"))
-                ?? mine.FirstOrDefault(x => x.customer_deadline_name == f["customer_deadline_name"]) ?? throw Missing("Scadenza non trovata");
+            var d = Deadlines.FirstOrDefault(x => x.customer_deadline_id == f.Int("customer_deadline_id") && x.customer_user_id == f.Int("customer_user_id"))
+                ?? throw Missing("Scadenza non trovata");
             Bind(d, f, DeadlineKeys);
             SetDeadline(d);
             return null;

@@ -1,17 +1,14 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
+using System.Linq;
 using System.Reactive.Linq;
-using System.Reflection;
+using System.Threading.Tasks;
 using Akavache;
+using Bss.Core.Extensions;
 using Dradetix.Core;
 using Dradetix.Core.Dto;
-using HouseProject.Core.Dto;
-using HouseProject.Core.Dto.User;
-using HouseProject.Core.Services;
-using HouseProject.Core.Services.Contracts;
 using HouseProject.Core.Utils;
-using Splat;
+using HouseProject.Core.ViewModels;
+using Refit;
 using Xunit;
 
 // The app keeps its state in process-wide singletons: tests must not run side by side.
@@ -20,62 +17,52 @@ using Xunit;
 namespace HouseProject.Tests
 {
     /// <summary>
-    /// Remember-me: the saved login signs the user in again when the app starts, until logout.
+    /// Sign-up, sign-in and remember-me: the saved login signs the user in again when the app starts, until logout.
     /// </summary>
+    [Collection(ServerCollection.Name)]
     public class UserManagerTests
     {
-        /// <summary>
-        /// Answers login and logout while a test runs; otherwise it hands every call to the real service.
-        /// </summary>
-        public class UserServiceFake : DispatchProxy
-        {
-            internal static bool Active;
-            internal static readonly List<LoginDto> Logins = new List<LoginDto>();
+        readonly ServerFixture _server;
 
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                if (Active && method.Name == nameof(IUserService.LoginAsync))
-                {
-                    Logins.Add((LoginDto)args[0]);
-                    var user = new UserDetailDto { user_id = 7, user_email = Logins[0].user_email };
-                    return Observable.Return(new ResponseDto<LoginRequestDto> { data = new LoginRequestDto { user_details = new[] { user } } });
-                }
-                if (Active && method.Name == nameof(IUserService.Logout))
-                    return Observable.Return(new ResponseDto());
-                return method.Invoke(new UserService(), args);
-            }
+        public UserManagerTests(ServerFixture server) => _server = server;
+
+        [Fact]
+        public async Task SignedUpUserSignsInAndAWrongPasswordGetsTheServersMessage()
+        {
+            var user = await _server.SignInAsync("Mario Rossi");
+
+            var account = _server.Store.Users.Single(u => u.user_email == "mario.rossi@example.com");
+            Assert.Equal((account.user_id, "Mario Rossi", account.user_token), (user.user_id, user.user_name, user.user_token));
+
+            var refused = new TaskCompletionSource<AppException>(TaskCreationOptions.RunContinuationsAsynchronously);
+            UserManager.Instance.Login(user.user_email, "sbagliata", ok => refused.TrySetCanceled(), refused.SetResult, false);
+            var error = Assert.IsType<ApiException>((await refused.Task.WaitAsync(TimeSpan.FromSeconds(20))).Exception);
+            Assert.Equal("Email o password non corretti", error.Content.FromJSON<ResponseDto>().message);
         }
 
         [Fact]
-        public void SavedLoginSignsInAgainOnStartUntilLogout()
+        public async Task SavedLoginSignsInAgainOnStartUntilLogout()
         {
-            BlobCache.ApplicationName = "HouseProject.Tests." + Guid.NewGuid();
-            Locator.CurrentMutable.RegisterConstant(DispatchProxy.Create<IUserService, UserServiceFake>(), typeof(IUserService));
-            Locator.CurrentMutable.RegisterConstant(new DeviceInfo(), typeof(IDeviceInfo));
-            UserServiceFake.Active = true;
-            try
-            {
-                var signedIn = false;
-                UserManager.Instance.Login("anna@example.com", "segreta", ok => signedIn = ok, null, true);
-                Assert.True(signedIn && UserManager.Instance.RememberMe);
+            var user = await _server.SignInAsync("Anna Bianchi", rememberMe: true);
+            var account = _server.Store.Users.Single(u => u.user_id == user.user_id);
+            string Saved() => BlobCache.Secure.GetLoginAsync().Select(l => l.UserName).Catch(Observable.Return("")).Wait();
+            await ServerFixture.Until(() => Saved() == user.user_email && UserManager.Instance.RememberMe);
 
-                // A new start reads remember-me and the login back from disk and signs in with them.
-                UserManager.Initialize();
-                Assert.Equal(2, UserServiceFake.Logins.Count);
-                Assert.Equal(("anna@example.com", "segreta"), (UserServiceFake.Logins[1].user_email, UserServiceFake.Logins[1].user_password));
+            // A new start reads remember-me and the login back from disk and signs in with them.
+            UserManager.Instance.ViewModel.LogoutUser();
+            await ServerFixture.Until(() => account.user_is_online == "0");
+            UserManager.Initialize();
+            await ServerFixture.Until(() => account.user_is_online == "1");
 
-                // After logout a start signs nobody in, but the e-mail is still offered.
-                UserManager.Instance.Logout();
-                UserManager.Initialize();
-                Assert.Equal(2, UserServiceFake.Logins.Count);
-                Assert.False(UserManager.Instance.RememberMe);
-                Assert.Equal("anna@example.com", UserManager.Instance.LoginInfo.UserName);
-            }
-            finally
-            {
-                UserServiceFake.Active = false;
-                Directory.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), BlobCache.ApplicationName), true);
-            }
+            // After logout a start signs nobody in, but the e-mail is still offered.
+            UserManager.Instance.Logout();
+            await ServerFixture.Until(() => account.user_is_online == "0");
+            UserManager.Initialize();
+            await Task.Delay(500);
+            Assert.Equal("0", account.user_is_online);
+            Assert.Null(UserViewModel.User);
+            Assert.False(UserManager.Instance.RememberMe);
+            Assert.Equal(user.user_email, UserManager.Instance.LoginInfo.UserName);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Dradetix.Core.Services
     public class ClientService : IClientService
     {
         readonly IClientService _service = RestService.For<IClientService>(
-            new BHttpClient("https://reserved-area.example/rest/customers")
+            new BHttpClient(ServiceConstants.ClientServiceUrl)
         );
 
         /// <summary>

@@ -5,6 +5,6 @@ namespace Dradetix.Core.Services
         /// <summary>
         /// Base address for IClientService routes.
         /// </summary>
-        public const string ClientServiceUrl = "https://portal.example/rest/customers";
+        public static string ClientServiceUrl = "https://portal.example/rest/customers";
     }
 }

@@ -57,6 +57,7 @@ namespace HouseProject.Core
             // Needs the cache ready, since it reads the saved login and remember-me flag from it.
             UserManager.Initialize();
 
+            Dradetix.Core.Services.ServiceConstants.ClientServiceUrl = Constants.ApiUrl + "/customers";
             Dradetix.Core.AppBootstrapper.Initialiaze();
         }
 

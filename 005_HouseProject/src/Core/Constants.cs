@@ -10,11 +10,11 @@ namespace HouseProject.Core
 {
     public static class Constants
     {
-        public const string VideoChatUrl = "https://portal.homeservices.example:3021";
+        public static string VideoChatUrl => new Uri(ApiUrl).GetLeftPart(UriPartial.Authority);
 
-        public const string ChatUrl = "https://portal.homeservices.example/chat/chat_iframe";
+        public static string ChatUrl => new Uri(new Uri(ApiUrl), "/chat/chat_iframe").AbsoluteUri;
 
-        public const string PaymentHost = "portal.homeservices.example";
+        public static string PaymentHost => new Uri(ApiUrl).Host;
 
         /// <summary>
         /// Passed to OneSignal.StartInit in PushNotificationManager.
@@ -53,9 +53,9 @@ namespace HouseProject.Core
         public const int NrRows = 20;
 
         // url for terms
-        public const string URLPrivacy = "https://homeservices.example/wp-content/uploads/2017/07/PRIVACY.pdf";
+        public static string URLPrivacy => new Uri(new Uri(ApiUrl), "/wp-content/uploads/2017/07/PRIVACY.pdf").AbsoluteUri;
 
-        public const string URLTerms = "https://homeservices.example/wp-content/uploads/2017/07/Termini-e-Condizioni.pdf";
+        public static string URLTerms => new Uri(new Uri(ApiUrl), "/wp-content/uploads/2017/07/Termini-e-Condizioni.pdf").AbsoluteUri;
 
         public const int RoundIconLoadSize = 200;
 
@@ -72,9 +72,9 @@ namespace HouseProject.Core
         public static string ApiUrl = "https://portal.homeservices.example/rest";
 
         // public pdf url
-        public static string PdfBillUrl = $"{ApiUrl}/estimates/generate_invoice?quote_id={{0}}&action=view";
+        public static string PdfBillUrl => $"{ApiUrl}/estimates/generate_invoice?quote_id={{0}}&action=view";
         // public pdf url
-        public static string PdfPreviewUrl = $"{ApiUrl}/estimates/generate_estimation_pdf?quote_id={{0}}";
+        public static string PdfPreviewUrl => $"{ApiUrl}/estimates/generate_estimation_pdf?quote_id={{0}}";
 
         // data minima dell'app
         public static readonly DateTime MinDate = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc);

@@ -43,8 +43,8 @@ namespace Dradetix.Core.ViewModels.ClientAddress
                 if (!tmp.IsValid())
                     throw tmp.CreateException();
 
-                // Addresses are appended without clearing the list first. Calling UpdateAsync
-                // again on a filled list adds a second copy of every address.
+                // Cleared only after the response has been validated, so a failed call keeps the list.
+                Addresses.Clear();
                 Addresses.AddRange(tmp.data.Select(AddressDtoToAddressViewModel));
             }
             catch (Exception ex)

@@ -71,7 +71,7 @@ namespace HouseProject.Core.ViewModels.MyRequest
             Uri uri = new Uri(url);
             // The status is read only after navigating to this host; every other page finishes
             // without any check.
-            if (uri.Host == "portal.example")
+            if (uri.Host == Constants.PaymentHost)
             {
                 await CheckStatusAsync();
             }

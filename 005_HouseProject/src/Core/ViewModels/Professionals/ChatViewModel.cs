@@ -18,7 +18,7 @@ namespace HouseProject.Core.ViewModels.Professionals
         {
             get
             {
-                return "https://portal.example/chat/chat_iframe?" + "sender_id=" + sender_id + "&receiver_id=" + receiver_id;
+                return Constants.ChatUrl + "?" + "sender_id=" + sender_id + "&receiver_id=" + receiver_id;
             }
         }
         private string receiver_id;

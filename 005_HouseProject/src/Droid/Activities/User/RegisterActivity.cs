@@ -525,12 +525,12 @@ namespace HouseProject.Droid.Activities.User
 
         private void OnClick_Privacy()
         {
-            this.OpenPDF("https://docs.example/wp-content/uploads/2017/07/PRIVACY.pdf", "");
+            this.OpenPDF(HouseProject.Core.Constants.URLPrivacy, "");
         }
 
         private void OnClick_Terms()
         {
-            this.OpenPDF("https://docs.example/wp-content/uploads/2017/07/Termini-e-Condizioni.pdf", "");
+            this.OpenPDF(HouseProject.Core.Constants.URLTerms, "");
         }
 
         #endregion
