@@ -1,4 +1,4 @@
-// Stand-in of android.os.Build: the stand-in device's own make and model.
+// Stand-in of android.os.Build: the stand-in device's own make, model and API level.
 namespace Android.OS
 {
     public static class Build
@@ -6,5 +6,20 @@ namespace Android.OS
         public static string Manufacturer => "StandIn";
 
         public static string Model => "StandIn Phone";
+
+        public static class VERSION
+        {
+            public static BuildVersionCodes SdkInt => BuildVersionCodes.P;
+        }
+    }
+
+    public enum BuildVersionCodes
+    {
+        Kitkat = 19,
+        Lollipop = 21,
+        M = 23,
+        N = 24,
+        O = 26,
+        P = 28,
     }
 }

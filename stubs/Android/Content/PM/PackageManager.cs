@@ -53,3 +53,21 @@ namespace Android.Content.PM
         public string LoadLabel(PackageManager pm) => PackageManager.Manifest.Label;
     }
 }
+
+namespace Android.Content.PM
+{
+    public enum ScreenOrientation
+    {
+        Unspecified = -1,
+        Landscape = 0,
+        Portrait = 1,
+    }
+
+    [System.Flags]
+    public enum ConfigChanges
+    {
+        KeyboardHidden = 0x20,
+        Orientation = 0x80,
+        ScreenSize = 0x400,
+    }
+}

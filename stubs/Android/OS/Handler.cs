@@ -1,0 +1,22 @@
+// Stand-in of android.os.Handler: posts callbacks to a looper's queue.
+using System;
+
+namespace Android.OS
+{
+    public class Handler : Java.Lang.Object
+    {
+        public Handler() : this(Looper.MyLooper() ?? Looper.MainLooper)
+        {
+        }
+
+        public Handler(Looper looper) => Looper = looper;
+
+        public Looper Looper { get; }
+
+        public bool Post(Action action) => Looper?.Post(action, 0, this) != null;
+
+        public bool PostDelayed(Action action, long delayMillis) => Looper?.Post(action, delayMillis, this) != null;
+
+        public void RemoveCallbacks(Action action) => Looper?.RemoveAll(this, action);
+    }
+}

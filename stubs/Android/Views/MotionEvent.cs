@@ -1,0 +1,20 @@
+// Stand-in of android.view.MotionEvent: one step of a touch gesture.
+namespace Android.Views
+{
+    public sealed class MotionEvent : Java.Lang.Object
+    {
+        internal MotionEvent(MotionEventActions action) => ActionMasked = action;
+
+        public MotionEventActions ActionMasked { get; }
+
+        public MotionEventActions Action => ActionMasked;
+    }
+
+    public enum MotionEventActions
+    {
+        Down = 0,
+        Up = 1,
+        Move = 2,
+        Cancel = 3,
+    }
+}
