@@ -47,8 +47,6 @@ namespace Android.App
 
         public event EventHandler DismissEvent;
 
-        public event EventHandler ShowEvent;
-
         public void SetCancelable(bool flag) => Cancelable = flag;
 
         public void SetCanceledOnTouchOutside(bool cancel) => CanceledOnTouchOutside = cancel;
@@ -66,10 +64,6 @@ namespace Android.App
             Window.Decor.RemoveAllViews();
             LayoutInflater.From(Context).Inflate(layoutResID, Window.Decor, true);
         }
-
-        public View FindViewById(int id) => Window.DecorView.FindViewById(id);
-
-        public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
@@ -97,7 +91,6 @@ namespace Android.App
             OnStart();
             _window = new Device.WindowRecord(WindowKind, WindowName ?? GetType().Name, Context, this, Window.Decor);
             Device.Phone.Windows.Add(_window);
-            ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public virtual void Dismiss()
@@ -127,7 +120,6 @@ namespace Android.App
 
         readonly Dictionary<int, (string Text, EventHandler<DialogClickEventArgs> Handler)> _buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
         string _message;
-        View _view;
         Drawable _icon;
         ImageView _iconView;
 
@@ -136,8 +128,6 @@ namespace Android.App
         }
 
         public void SetMessage(string message) => _message = message;
-
-        public void SetView(View view) => _view = view;
 
         public void SetIcon(Drawable icon)
         {
@@ -152,7 +142,7 @@ namespace Android.App
         internal void SetButton(int which, string text, EventHandler<DialogClickEventArgs> handler) => _buttons[which] = (text, handler);
 
         /// <summary>
-        /// Builds the dialog's views as Android's alert layout does: icon, title, message, custom view, buttons.
+        /// Builds the dialog's views as Android's alert layout does: icon, title, message, buttons.
         /// </summary>
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -167,10 +157,6 @@ namespace Android.App
             if (!string.IsNullOrEmpty(_message))
             {
                 root.AddView(new TextView(Context) { Id = Device.ResourceTables.FrameworkId("message"), Text = _message });
-            }
-            if (_view != null)
-            {
-                root.AddView(_view);
             }
             var bar = new LinearLayout(Context);
             foreach (var (which, name) in new[] { (ButtonNeutral, "neutral"), (ButtonNegative, "negative"), (ButtonPositive, "positive") })
@@ -201,10 +187,6 @@ namespace Android.App
 
             public Builder SetMessage(string message) => Add(d => d.SetMessage(message));
 
-            public Builder SetView(View view) => Add(d => d.SetView(view));
-
-            public Builder SetCancelable(bool cancelable) => Add(d => d.SetCancelable(cancelable));
-
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Add(d => d.SetButton(ButtonPositive, text, handler));
 
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Add(d => d.SetButton(ButtonNegative, text, handler));
@@ -215,13 +197,6 @@ namespace Android.App
             {
                 var dialog = NewDialog(_context);
                 _setup.ForEach(setup => setup(dialog));
-                return dialog;
-            }
-
-            public AlertDialog Show()
-            {
-                var dialog = Create();
-                dialog.Show();
                 return dialog;
             }
 

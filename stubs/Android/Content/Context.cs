@@ -25,8 +25,6 @@ namespace Android.Content
 
         public virtual Res.AssetManager Assets => Res.AssetManager.Instance;
 
-        public virtual Context ApplicationContext => Android.App.Application.Context;
-
         public virtual Java.IO.File FilesDir => new Java.IO.File(Android.Device.Phone.DataDirectory);
 
         public virtual Java.Lang.Object GetSystemService(string name) =>

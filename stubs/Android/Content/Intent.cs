@@ -95,25 +95,11 @@ namespace Android.Content
 
         public Intent PutExtra(string name, int value) => Put(name, value);
 
-        public Intent PutExtra(string name, long value) => Put(name, value);
-
-        public Intent PutExtra(string name, bool value) => Put(name, value);
-
-        public Intent PutExtra(string name, double value) => Put(name, value);
-
         public Intent PutExtra(string name, Intent value) => Put(name, value);
-
-        public bool HasExtra(string name) => _extras.ContainsKey(name);
 
         public string GetStringExtra(string name) => _extras.TryGetValue(name, out var v) ? v as string : null;
 
         public int GetIntExtra(string name, int defaultValue) => _extras.TryGetValue(name, out var v) && v is int i ? i : defaultValue;
-
-        public long GetLongExtra(string name, long defaultValue) => _extras.TryGetValue(name, out var v) && v is long l ? l : defaultValue;
-
-        public bool GetBooleanExtra(string name, bool defaultValue) => _extras.TryGetValue(name, out var v) && v is bool b ? b : defaultValue;
-
-        public double GetDoubleExtra(string name, double defaultValue) => _extras.TryGetValue(name, out var v) && v is double d ? d : defaultValue;
 
         internal Intent GetIntentExtra(string name) => _extras.TryGetValue(name, out var v) ? v as Intent : null;
 

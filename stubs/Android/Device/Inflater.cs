@@ -130,7 +130,7 @@ namespace Android.Device
 
         /// <summary>
         /// A tag without a dot is a view of Android.Widget, Android.Views or Android.Webkit; a dotted tag is a class by
-        /// its full name, Java names PascalCased per package segment; failing that, the one view class of that simple name.
+        /// its full name, Java names PascalCased per package segment; failing either, the one view class of that simple name.
         /// </summary>
         internal static Type ResolveType(string tag)
         {
@@ -141,8 +141,12 @@ namespace Android.Device
             Index();
             if (!tag.Contains('.'))
             {
-                return new[] { "Android.Widget.", "Android.Views.", "Android.Webkit." }
+                var framework = new[] { "Android.Widget.", "Android.Views.", "Android.Webkit." }
                     .Select(ns => _byFullName.TryGetValue(ns + tag, out var t) ? t : null).FirstOrDefault(t => t != null);
+                if (framework != null)
+                {
+                    return framework;
+                }
             }
             var pascal = string.Join(".", tag.Split('.').Select(s => s.Length == 0 ? s : char.ToUpperInvariant(s[0]) + s.Substring(1)));
             if (_byFullName.TryGetValue(tag, out var type) || _byFullName.TryGetValue(pascal, out type))

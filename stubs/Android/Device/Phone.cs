@@ -117,7 +117,8 @@ namespace Android.Device
         }
 
         /// <summary>
-        /// Destroys every activity and window, terminates the Application and ends the UI thread.
+        /// Destroys every activity and window, terminates the Application and ends the UI thread; the app's
+        /// PushArrived handlers go with it.
         /// </summary>
         public static void Stop()
         {
@@ -138,6 +139,7 @@ namespace Android.Device
             Application.Context = null;
             _application = null;
             ProcessLifecycleOwner.Reset();
+            PushArrived = null;
         }
 
         /// <summary>

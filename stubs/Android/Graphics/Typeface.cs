@@ -5,8 +5,6 @@ namespace Android.Graphics
     {
         Typeface(string name) => Name = name;
 
-        public static Typeface Default { get; } = new Typeface("sans-serif");
-
         internal string Name { get; }
 
         public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path) => new Typeface(path);

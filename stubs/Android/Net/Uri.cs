@@ -1,4 +1,4 @@
-// Stand-in of android.net.Uri: an immutable URI reference split into its parts.
+// Stand-in of android.net.Uri: an immutable URI reference with its scheme, host, port and path.
 namespace Android.Net
 {
     public class Uri : Java.Lang.Object
@@ -15,42 +15,31 @@ namespace Android.Net
                 Scheme = value.Substring(0, colon);
             }
             var rest = Scheme == null ? value : value.Substring(colon + 1);
-            var hash = rest.IndexOf('#');
-            if (hash >= 0)
-            {
-                Fragment = rest.Substring(hash + 1);
-                rest = rest.Substring(0, hash);
-            }
-            SchemeSpecificPart = rest;
+            var end = rest.IndexOfAny(new[] { '?', '#' });
+            rest = end < 0 ? rest : rest.Substring(0, end);
             if (rest.StartsWith("//"))
             {
-                var end = rest.IndexOfAny(new[] { '/', '?' }, 2);
-                var authority = end < 0 ? rest.Substring(2) : rest.Substring(2, end - 2);
-                rest = end < 0 ? "" : rest.Substring(end);
-                var at = authority.LastIndexOf('@');
-                var hostPort = at < 0 ? authority : authority.Substring(at + 1);
+                var slash = rest.IndexOf('/', 2);
+                var authority = slash < 0 ? rest.Substring(2) : rest.Substring(2, slash - 2);
+                rest = slash < 0 ? "" : rest.Substring(slash);
+                var hostPort = authority.Substring(authority.LastIndexOf('@') + 1);
                 var portColon = hostPort.LastIndexOf(':');
                 Host = portColon < 0 ? hostPort : hostPort.Substring(0, portColon);
                 Port = portColon >= 0 && int.TryParse(hostPort.Substring(portColon + 1), out var port) ? port : -1;
             }
-            var question = rest.IndexOf('?');
-            Path = question < 0 ? rest : rest.Substring(0, question);
-            Query = question < 0 ? null : rest.Substring(question + 1);
+            Path = rest;
         }
 
         public string Scheme { get; }
 
-        public string SchemeSpecificPart { get; }
-
         public string Host { get; }
 
+        /// <summary>
+        /// -1 when the URI gives no port, as on Android.
+        /// </summary>
         public int Port { get; } = -1;
 
         public string Path { get; }
-
-        public string Query { get; }
-
-        public string Fragment { get; }
 
         public static Uri Parse(string uriString) => new Uri(uriString ?? throw new System.ArgumentNullException(nameof(uriString)));
 

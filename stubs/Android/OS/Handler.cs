@@ -16,7 +16,5 @@ namespace Android.OS
         public bool Post(Action action) => Looper?.Post(action, 0, this) != null;
 
         public bool PostDelayed(Action action, long delayMillis) => Looper?.Post(action, delayMillis, this) != null;
-
-        public void RemoveCallbacks(Action action) => Looper?.RemoveAll(this, action);
     }
 }

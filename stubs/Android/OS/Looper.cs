@@ -77,14 +77,6 @@ namespace Android.OS
             }
         }
 
-        internal void RemoveAll(object owner, Action action)
-        {
-            lock (_lock)
-            {
-                _queue.RemoveAll(m => m.Owner == owner && (action == null || m.Action == action));
-            }
-        }
-
         /// <summary>
         /// True when nothing runs and no message is due within the next horizonMillis.
         /// </summary>

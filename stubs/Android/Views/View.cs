@@ -86,8 +86,6 @@ namespace Android.Views
 
         public bool IsInEditMode => false;
 
-        public bool IsFocused => Device.Phone.Windows.FocusedView == this;
-
         public int Width => Measure(true);
 
         public int Height => Measure(false);

@@ -24,8 +24,6 @@ namespace Android.Widget
 
         public bool Indeterminate { get; set; }
 
-        public int Max { get; set; } = 100;
-
         public virtual int Progress { get; set; }
     }
 

@@ -5,15 +5,9 @@ namespace Java.IO
     {
         public File(string path) => Path = path;
 
-        public File(File parent, string child) => Path = System.IO.Path.Combine(parent.Path, child);
-
         public string Path { get; }
 
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-
-        public string Name => System.IO.Path.GetFileName(Path);
-
-        public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
 
         public override string ToString() => Path;
     }

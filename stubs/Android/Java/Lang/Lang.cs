@@ -35,13 +35,10 @@ namespace Java.Lang
     public sealed class Boolean : Object
     {
         public static readonly Boolean True = new Boolean(true);
-        public static readonly Boolean False = new Boolean(false);
 
         public Boolean(bool value) => Value = value;
 
         public bool Value { get; }
-
-        public bool BooleanValue() => Value;
 
         public static explicit operator bool(Boolean value) => value.Value;
 
@@ -53,8 +50,6 @@ namespace Java.Lang
         public Integer(int value) => Value = value;
 
         public int Value { get; }
-
-        public int IntValue() => Value;
 
         public static explicit operator int(Integer value) => value.Value;
 

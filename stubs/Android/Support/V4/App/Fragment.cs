@@ -22,8 +22,6 @@ namespace Android.Support.V4.App
 
         public string Tag { get; internal set; }
 
-        public bool IsAdded => Activity != null;
-
         public LayoutInflater LayoutInflater => LayoutInflater.From(Context);
 
         internal ViewGroup Container { get; set; }
@@ -129,8 +127,6 @@ namespace Android.Support.V4.App
             }
         }
 
-        public bool ShowsDialog { get; set; } = true;
-
         public virtual Android.App.Dialog OnCreateDialog(Bundle savedInstanceState) => new Android.App.Dialog(Activity);
 
         public virtual void Show(FragmentManager manager, string tag)
@@ -140,8 +136,6 @@ namespace Android.Support.V4.App
         }
 
         public virtual void Dismiss() => DismissInternal();
-
-        public virtual void DismissAllowingStateLoss() => DismissInternal();
 
         public virtual void OnCancel(IDialogInterface dialog)
         {
@@ -166,11 +160,6 @@ namespace Android.Support.V4.App
 
         internal override void CreateView()
         {
-            if (!ShowsDialog)
-            {
-                base.CreateView();
-                return;
-            }
             Dialog = OnCreateDialog(null);
             Dialog.WindowName = GetType().Name;
             Dialog.SetCancelable(_cancelable);

@@ -17,8 +17,6 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        public Fragment FindFragmentByTag(string tag) => _fragments.FirstOrDefault(f => f.Tag == tag);
-
         /// <summary>
         /// Runs a committed transaction's operations on the UI thread after the current message, as Android does.
         /// </summary>

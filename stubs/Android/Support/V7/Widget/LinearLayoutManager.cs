@@ -25,10 +25,6 @@ namespace Android.Support.V7.Widget
         public int FindFirstVisibleItemPosition() => ChildCount > 0 ? 0 : -1;
 
         public int FindLastVisibleItemPosition() => ChildCount - 1;
-
-        public int FindFirstCompletelyVisibleItemPosition() => FindFirstVisibleItemPosition();
-
-        public int FindLastCompletelyVisibleItemPosition() => FindLastVisibleItemPosition();
     }
 
     public class GridLayoutManager : LinearLayoutManager
