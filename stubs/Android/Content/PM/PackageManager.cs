@@ -52,10 +52,7 @@ namespace Android.Content.PM
     {
         public string LoadLabel(PackageManager pm) => PackageManager.Manifest.Label;
     }
-}
 
-namespace Android.Content.PM
-{
     public enum ScreenOrientation
     {
         Unspecified = -1,
