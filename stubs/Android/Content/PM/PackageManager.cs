@@ -52,4 +52,19 @@ namespace Android.Content.PM
     {
         public string LoadLabel(PackageManager pm) => PackageManager.Manifest.Label;
     }
+
+    public enum ScreenOrientation
+    {
+        Unspecified = -1,
+        Landscape = 0,
+        Portrait = 1,
+    }
+
+    [System.Flags]
+    public enum ConfigChanges
+    {
+        KeyboardHidden = 0x20,
+        Orientation = 0x80,
+        ScreenSize = 0x400,
+    }
 }
