@@ -1,4 +1,4 @@
-// Stand-in of Android.Runtime's [Register]: the Java name a class is known by.
+// Stand-in of Android.Runtime's [Register]: the Java name a class is known by, or a member's Java name and JNI signature.
 using System;
 
 namespace Android.Runtime
@@ -8,6 +8,19 @@ namespace Android.Runtime
     {
         public RegisterAttribute(string name) => Name = name;
 
+        public RegisterAttribute(string name, string signature, string connector)
+        {
+            Name = name;
+            Signature = signature;
+            Connector = connector;
+        }
+
         public string Name { get; }
+
+        public string Signature { get; }
+
+        public string Connector { get; }
+
+        public bool DoNotGenerateAcw { get; set; }
     }
 }

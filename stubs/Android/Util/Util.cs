@@ -22,7 +22,7 @@ namespace Android.Util
         public int HeightPixels { get; set; } = 1280;
     }
 
-    public interface IAttributeSet
+    public interface IAttributeSet : Android.Runtime.IJavaObject
     {
         int AttributeCount { get; }
 

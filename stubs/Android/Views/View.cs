@@ -27,8 +27,18 @@ namespace Android.Views
         {
         }
 
-        public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context)
+        public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context) => Attach(context, attrs);
+
+        protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
+        }
+
+        /// <summary>
+        /// Takes the context and the layout attributes (also what a bound Java view's constructor does).
+        /// </summary>
+        internal void Attach(Context context, IAttributeSet attrs)
+        {
+            Context = context;
             if (attrs is XmlAttributeSet a)
             {
                 Id = Device.ResourceTables.ViewId(a["id"]);
@@ -40,11 +50,7 @@ namespace Android.Views
             }
         }
 
-        protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
-        public Context Context { get; }
+        public Context Context { get; private set; }
 
         public int Id { get; set; } = NoId;
 
@@ -195,10 +201,15 @@ namespace Android.Views
         internal void FinishInflate() => OnFinishInflate();
 
         /// <summary>
-        /// Adds what the screen print shows of this view after its type and id (text, state...).
+        /// Adds what the screen print shows of this view after its type and id (text, state...); a binding's
+        /// view shows what its Java object tells.
         /// </summary>
         internal virtual void Describe(List<string> parts)
         {
+            if (JavaObject?.ToString() is string text && text.Length > 0)
+            {
+                parts.Add(text);
+            }
         }
 
         /// <summary>

@@ -1,0 +1,81 @@
+// Stand-ins of java.lang's Throwable, Exception, Enum and Thread as bindings see them (Throwable is a .NET exception and a Java object).
+using System;
+using Android.Runtime;
+
+namespace Java.Lang
+{
+    public class Throwable : System.Exception, IJavaObject
+    {
+        static readonly Java.Interop.JniPeerMembers Members = new XAPeerMembers("java/lang/Throwable", typeof(Throwable));
+
+        readonly bool _wrapper;
+        IntPtr _handle;
+
+        public Throwable(string message) : base(message)
+        {
+        }
+
+        public Throwable(IntPtr handle, JniHandleOwnership transfer)
+        {
+            _handle = handle;
+            _wrapper = true;
+        }
+
+        public IntPtr Handle => _wrapper ? _handle : PeerHandle;
+
+        internal IntPtr PeerHandle => _handle != IntPtr.Zero ? _handle : _handle = Jvm.NewPeer(this);
+
+        public virtual Java.Interop.JniPeerMembers JniPeerMembers => Members;
+
+        protected virtual IntPtr ThresholdClass => IntPtr.Zero;
+
+        protected virtual Type ThresholdType => typeof(Throwable);
+
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        {
+            _handle = value;
+            Jvm.Bind(value, this);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            Jvm.Release(_handle, this);
+            _handle = IntPtr.Zero;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+
+        /// <summary>
+        /// The same Java object seen as a Java.Lang.Object, as bindings cast it.
+        /// </summary>
+        public static explicit operator Object(Throwable value) => value == null ? null : new Object(value.Handle, JniHandleOwnership.DoNotTransfer);
+    }
+
+    public class Exception : Throwable
+    {
+        public Exception(string message) : base(message)
+        {
+        }
+
+        public Exception(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
+        {
+        }
+    }
+
+    public class Enum : Object
+    {
+        protected Enum(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
+        {
+        }
+    }
+
+    public class Thread : Object
+    {
+        protected Thread(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
+        {
+        }
+    }
+}
