@@ -29,10 +29,6 @@ namespace Android.Views
 
         public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context) => Attach(context, attrs);
 
-        protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
         /// <summary>
         /// Takes the context and the layout attributes (also what a bound Java view's constructor does).
         /// </summary>
@@ -48,6 +44,10 @@ namespace Android.Views
                 BackgroundName = Device.ResourceTables.ReferenceName(a["background"]);
                 Tag = a["tag"];
             }
+        }
+
+        protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
         }
 
         public Context Context { get; private set; }
