@@ -19,5 +19,10 @@ namespace Dradetix.Core
         /// Bold font type (weight:900)
         /// </summary>
         public const int Bold = 2;
+
+        /// <summary>
+        /// Light font type: drawn with the regular weight.
+        /// </summary>
+        public const int Light = Regular;
     }
 }

@@ -15,6 +15,10 @@ namespace Dradetix.Core.Models
         BankTransfer = Bank,
         CreditCard = Debit,
         CreditCardNational = Credit,
-        PayPal = Paypal
+        PayPal = Paypal,
+        MyBank = 6,
+        ApplePay = 7,
+        SystemPay = 8,
+        Master = 9
     }
 }

@@ -7,6 +7,7 @@ namespace Dradetix.Core.ViewModels
     {
         None,
         RoundCorner,
-        Circle
+        Circle,
+        Rounded = RoundCorner
     }
 }

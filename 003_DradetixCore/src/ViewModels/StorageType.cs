@@ -34,6 +34,13 @@ namespace Dradetix.Core.ViewModels
         Remote = Web,
         Server = Web,
         Memory = Web,
-        None = Web
+        None = Web,
+
+        /// <summary>
+        /// Other names of local images, as the Android views call them.
+        /// </summary>
+        Temp = File,
+        Resources = Resource,
+        DradetixPdf = Resource
     }
 }

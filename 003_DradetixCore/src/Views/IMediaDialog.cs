@@ -15,6 +15,8 @@ namespace Dradetix.Core.Views
         Cancel,
         Camera,
         Gallery,
-        None = Cancel
+        None = Cancel,
+        PhotoLibrary = Gallery,
+        Unknown = Cancel
     }
 }

@@ -10,7 +10,6 @@ using Rx.Droid;
 using Xamarin.Facebook;
 using Bss.Droid.Utils;
 using Microsoft.AppCenter.Crashes;
-using ModernHttpClient;
 using ReactiveUI;
 using RTCWebSocket.Droid;
 using WebRTC.Abstraction;
@@ -40,7 +39,7 @@ namespace HouseProject.Droid
             DradetixDroidBootstrapper.Initialize(context);
             AppBootstrapper.Initialize();
 
-            Device.Initialize(new Registrations());
+            Device.Initialize(new Rx.Droid.Registrations());
             Cheeseknife.Initialize();
             FontManager.AddFromAssets(0, "OpenSans-Regular.ttf");
 

@@ -43,8 +43,12 @@ namespace Android.Widget
 
         public void DismissDropDown() => IsPopupShowing = false;
 
-        protected virtual void PerformFiltering(Java.Lang.ICharSequence text, int keyCode) =>
-            Filter?.InvokeFilter(text, count => IsPopupShowing = count > 0 && EnoughToFilter());
+        protected virtual void PerformFiltering(Java.Lang.ICharSequence text, int keyCode) => Filter?.InvokeFilter(text, OnFilterComplete);
+
+        /// <summary>
+        /// The filter's results are published: the drop-down shows when there are any.
+        /// </summary>
+        public virtual void OnFilterComplete(int count) => IsPopupShowing = count > 0 && EnoughToFilter();
 
         protected override void OnTextChanged(Java.Lang.ICharSequence text, int start, int lengthBefore, int lengthAfter)
         {

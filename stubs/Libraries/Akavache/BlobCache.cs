@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reactive;
 using System.Reactive.Linq;
+using Android.App;
 using Newtonsoft.Json;
 
 namespace Akavache
@@ -11,9 +12,6 @@ namespace Akavache
     public static class BlobCache
     {
         internal static readonly object Gate = new object();
-
-        // HOOK until the Android stand-in has Context.FilesDir: becomes () => Application.Context?.FilesDir?.AbsolutePath
-        internal static Func<string> FilesDir = () => null;
 
         public static string ApplicationName { get; set; } = "Akavache";
 
@@ -27,7 +25,7 @@ namespace Akavache
         /// The device's files folder, or without a device the user's application data folder named
         /// after ApplicationName; read on every access.
         /// </summary>
-        internal static string Folder => FilesDir() ??
+        internal static string Folder => Application.Context?.FilesDir?.AbsolutePath ??
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), ApplicationName);
 
         public static void EnsureInitialized()

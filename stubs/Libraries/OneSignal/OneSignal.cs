@@ -1,5 +1,6 @@
 // Stand-in of the OneSignal push SDK: pushes come from the device, one JSON payload each.
 using System;
+using Android.Device;
 using Com.OneSignal.Abstractions;
 using Newtonsoft.Json;
 
@@ -67,10 +68,15 @@ namespace Com.OneSignal
             /// </summary>
             public Builder InFocusDisplaying(OSInFocusDisplayOption option) => this;
 
+            /// <summary>
+            /// From here on the device's pushes are delivered to the handlers.
+            /// </summary>
             public void EndInit()
             {
                 _oneSignal._received = _received;
                 _oneSignal._opened = _opened;
+                Phone.PushArrived -= _oneSignal.Deliver;
+                Phone.PushArrived += _oneSignal.Deliver;
             }
         }
     }

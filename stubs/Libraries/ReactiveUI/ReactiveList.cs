@@ -5,7 +5,7 @@ using DynamicData.Binding;
 
 namespace ReactiveUI
 {
-    public class ReactiveList<T> : ObservableCollectionExtended<T>
+    public class ReactiveList<T> : ObservableCollectionExtended<T>, IReadOnlyReactiveList<T>
     {
         public ReactiveList()
         {

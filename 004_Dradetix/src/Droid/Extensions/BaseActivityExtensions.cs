@@ -2,7 +2,6 @@ using Dradetix.Core.Extensions;
 using Dradetix.Core.ViewModels;
 using Dradetix.Droid.Common.Activties;
 using Android.Content;
-using Bss.Core.Icons.Core;
 using Bss.Droid.Utils;
 using Android.App;
 using System;

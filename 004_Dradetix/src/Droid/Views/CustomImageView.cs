@@ -8,7 +8,7 @@ using Android.Widget;
 using Dradetix.Core.ViewModels;
 using Bss.Graphics.Drawables;
 using Com.Facebook.Common.Util;
-using Com.Facebook.Drawee.Controller;
+using Dradetix.Droid.Extensions;
 using Com.Facebook.Drawee.Drawable;
 using Com.Facebook.Drawee.Generic;
 using Com.Facebook.Drawee.View;

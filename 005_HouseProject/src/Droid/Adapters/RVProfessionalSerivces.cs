@@ -4,14 +4,14 @@ using System.Drawing;
 using System.Linq;
 using System.Reactive.Linq;
 using Android.Views;
-using Ralrarex.Droid.Widgets;
+using Bss.Droid.Widgets;
 using HouseProject.Core;
 
 using HouseProject.Core.ViewModels.Professionals;
 
 using Android.Support.V7.Widget;
-using Ralrarex.Droid.Cheeseknife;
-using Ralrarex.Droid.Extensions;
+using Bss.Droid.Cheeseknife;
+using Bss.Droid.Extensions;
 using Android.Widget;
 using Dradetix.Droid.Views;
 using HouseProject.Core.Models;

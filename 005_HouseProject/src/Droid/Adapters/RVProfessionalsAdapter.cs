@@ -4,15 +4,14 @@ using System.Linq;
 using System.Reactive.Linq;
 using Android.Views;
 using Android.Widget;
-using Ralrarex.Droid.Widgets;
+using Bss.Droid.Widgets;
 using HouseProject.Core.Screens;
 using HouseProject.Core.ViewModels.Professionals;
 using HouseProject.Droid.Views;
 
 
 using Android.Support.V7.Widget;
-using Ralrarex.Droid.Cheeseknife;
-using Ralrarex.Droid.Icons;
+using Bss.Droid.Cheeseknife;
 using Dradetix.Droid.Views;
 using Splat;
 

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Views;
-using Ralrarex.Droid.Widgets;
+using Bss.Droid.Widgets;
 using Android.Widget;
 using HouseProject.Core.ViewModels.ServiceRequest;
 using Android.Support.V7.Widget;
-using Ralrarex.Graphics;
+using Bss.Graphics;
 using System.Reactive.Linq;
-using Ralrarex.Droid.Extensions;
+using Bss.Droid.Extensions;
 using Dradetix.Droid.Views;
 using HouseProject.Core.Models;
 namespace HouseProject.Droid.Adapters

@@ -3,8 +3,8 @@ using Android.Widget;
 using Android.Content;
 using Android.Views;
 using Dradetix.Droid.Views;
-using Ralrarex.Droid.Cheeseknife;
-using Ralrarex.Droid.Widgets;
+using Bss.Droid.Cheeseknife;
+using Bss.Droid.Widgets;
 using Dradetix.Droid.Extensions;
 using HouseProject.Core.ViewModels.ChatUsers;
 

@@ -1,9 +1,9 @@
 using System;
 using Android.Views;
 using Android.Widget;
-using Ralrarex.Droid.Cheeseknife;
-using Ralrarex.Droid.Extensions;
-using Ralrarex.Droid.Widgets;
+using Bss.Droid.Cheeseknife;
+using Bss.Droid.Extensions;
+using Bss.Droid.Widgets;
 using HouseProject.Core.Extensions;
 using HouseProject.Core.ViewModels.Documents;
 

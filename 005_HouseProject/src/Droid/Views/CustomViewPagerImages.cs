@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Bss.Droid.Layout;
 using HouseProject.Core;
 using Splat;
 using SupportV4View = Android.Support.V4.View;

@@ -1,16 +1,13 @@
 // Stand-in of Xam.Plugin.Media: the camera and the gallery hand back the file the device was told to pick.
-using System;
 using System.IO;
 using System.Threading.Tasks;
+using Android.Device;
 using Plugin.Media.Abstractions;
 
 namespace Plugin.Media
 {
     public static class CrossMedia
     {
-        // HOOK until the Android stand-in has Android.Device.Phone.TakePick(): becomes Android.Device.Phone.TakePick
-        internal static Func<string> PickSource = () => null;
-
         public static IMedia Current { get; } = new MediaImplementation();
 
         class MediaImplementation : IMedia
@@ -23,7 +20,7 @@ namespace Plugin.Media
             /// </summary>
             public Task<MediaFile> TakePhotoAsync(StoreCameraMediaOptions options)
             {
-                var source = PickSource();
+                var source = Phone.TakePick();
                 if (source == null)
                     return Task.FromResult<MediaFile>(null);
                 var folder = Path.Combine(Path.GetTempPath(), "Pictures", options.Directory ?? "");
@@ -35,7 +32,7 @@ namespace Plugin.Media
 
             public Task<MediaFile> PickPhotoAsync(PickMediaOptions options = null)
             {
-                var source = PickSource();
+                var source = Phone.TakePick();
                 return Task.FromResult(source == null ? null : new MediaFile(source));
             }
         }

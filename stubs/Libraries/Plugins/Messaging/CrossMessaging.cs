@@ -1,13 +1,11 @@
 // Stand-in of Xam.Plugins.Messaging: the phone dialer.
-using System;
+using Android.App;
+using Android.Content;
 
 namespace Plugin.Messaging
 {
     public static class CrossMessaging
     {
-        // HOOK until the Android stand-in has intents: becomes starting an ACTION_DIAL intent for "tel:" + number
-        internal static Action<string> Dial = number => { };
-
         public static IMessaging Current { get; } = new MessagingImplementation();
 
         class MessagingImplementation : IMessaging, IPhoneCallTask
@@ -16,7 +14,11 @@ namespace Plugin.Messaging
 
             public bool CanMakePhoneCall => true;
 
-            public void MakePhoneCall(string number, string name = null) => Dial(number);
+            /// <summary>
+            /// Opens the dialer with the number.
+            /// </summary>
+            public void MakePhoneCall(string number, string name = null) =>
+                Application.Context.StartActivity(new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:" + number)).AddFlags(ActivityFlags.NewTask));
         }
     }
 

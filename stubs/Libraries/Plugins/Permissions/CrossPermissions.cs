@@ -2,6 +2,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
 using Plugin.Permissions.Abstractions;
 
 namespace Plugin.Permissions
@@ -21,6 +23,17 @@ namespace Plugin.Permissions
             {
                 _granted.UnionWith(permissions);
                 return Task.FromResult(permissions.Distinct().ToDictionary(p => p, p => PermissionStatus.Granted));
+            }
+
+            /// <summary>
+            /// Opens the system's page of this app's settings.
+            /// </summary>
+            public bool OpenAppSettings()
+            {
+                var context = Application.Context;
+                context.StartActivity(new Intent("android.settings.APPLICATION_DETAILS_SETTINGS", Android.Net.Uri.FromParts("package", context.PackageName, null))
+                    .AddFlags(ActivityFlags.NewTask));
+                return true;
             }
         }
     }

@@ -9,6 +9,8 @@ namespace Plugin.Permissions.Abstractions
         Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission);
 
         Task<Dictionary<Permission, PermissionStatus>> RequestPermissionsAsync(params Permission[] permissions);
+
+        bool OpenAppSettings();
     }
 
     public enum Permission
@@ -20,6 +22,7 @@ namespace Plugin.Permissions.Abstractions
     public enum PermissionStatus
     {
         Denied,
-        Granted
+        Granted,
+        Unknown
     }
 }

@@ -9,5 +9,10 @@ namespace Rx.Extensions
         /// Runs the action for every value, ignoring the value.
         /// </summary>
         public static IDisposable SubscribeAction<T>(this IObservable<T> source, Action action) => source.Subscribe(_ => action());
+
+        /// <summary>
+        /// Runs the action for every value, ignoring the value.
+        /// </summary>
+        public static IDisposable Subscribe<T>(this IObservable<T> source, Action action) => source.Subscribe(_ => action());
     }
 }

@@ -3,7 +3,8 @@ using Android.Graphics.Drawables;
 using Android.Support.V4.Content;
 using Android.Views;
 using Android.Widget;
-using Ralrarex.Droid.Extensions;
+using Bss.Droid.Extensions;
+using Dradetix.Core;
 
 namespace Dradetix.Droid.Common.Adpaters
 {

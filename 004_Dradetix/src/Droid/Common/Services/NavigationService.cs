@@ -3,7 +3,7 @@ using Dradetix.Core.Screens;
 using static Plugin.CurrentActivity.CrossCurrentActivity;
 using Android.App;
 using Android.Support.V7.App;
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 using Plugin.Permissions;
 using Android.Content;
 

@@ -4,7 +4,7 @@ using Android.Support.V4.App;
 using Android.Support.V7.App;
 using Dradetix.Core.Screens;
 using Dradetix.Core.Services;
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 using Plugin.Permissions;
 using static Plugin.CurrentActivity.CrossCurrentActivity;
 

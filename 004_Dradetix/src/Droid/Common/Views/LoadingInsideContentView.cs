@@ -3,7 +3,7 @@ using Android.Graphics;
 using Android.Support.V4.Widget;
 using Android.Views;
 using Android.Widget;
-using Ralrarex.Droid.Extensions;
+using Bss.Droid.Extensions;
 using Rx.Core.Views;
 
 namespace Dradetix.Droid.Common.Views

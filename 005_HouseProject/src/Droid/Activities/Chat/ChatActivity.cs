@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Views;
 using Android.Webkit;
 using Bss.Droid.Cheeseknife;
-using Bss.Droid.Helpers;
 using HouseProject.Core.Screens;
 using HouseProject.Core.ViewModels.Professionals;
 using HouseProject.Droid.Helpers;

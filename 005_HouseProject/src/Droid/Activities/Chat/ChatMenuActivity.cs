@@ -4,7 +4,6 @@ using Android.App;
 using Android.Content.PM;
 using Android.OS;
 using Bss.Droid.Widgets;
-using Bss.Droid.Widgets.Recyclerview;
 using Bss.Droid.Cheeseknife;
 using Android.Widget;
 using System.Reactive.Disposables;

@@ -9,7 +9,7 @@ using Android.Views;
 using Dradetix.Core.Dialogs;
 using Dradetix.Core.Models;
 using Bss.Core.Extensions;
-using Bss.Droid;
+using Bss.Droid.Cheeseknife;
 using Bss.Droid.Extensions;
 using HouseProject.Core.Models;
 using HouseProject.Core.Screens;

@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Support.V7.Widget;
 using Bss.Droid.Cheeseknife;
 using Bss.Droid.Extensions;
-using Bss.Droid.Views;
 using Bss.Droid.Widgets;
 using FFImageLoading.Extensions;
 using HouseProject.Droid;

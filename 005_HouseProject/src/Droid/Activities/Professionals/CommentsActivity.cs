@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reactive.Disposables;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -21,7 +22,7 @@ using HouseProject.Droid.Controls;
 using HouseProject.Droid.Utilities;
 using Java.Security;
 using Rx.Extensions;
-using Rx.Tools.Pages.Utilities;
+using HouseProject.Core.Screens;
 using static Android.Support.V7.Widget.SearchView;
 
 namespace HouseProject.Droid.Activities.Professionals

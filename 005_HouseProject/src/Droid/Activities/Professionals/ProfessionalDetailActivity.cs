@@ -7,7 +7,6 @@ using Android.Support.V4.View;
 using Android.Support.V7.Widget;
 using Android.Widget;
 using Bss.Droid.Cheeseknife;
-using Bss.Droid.View.Anim;
 using HouseProject.Droid;
 using HouseProject.Droid.Adapters;
 using HouseProject.Core;
@@ -21,7 +20,6 @@ using System;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using static Bss.Droid.Widgets.RVBaseAdapter<HouseProject.Core.ViewModels.Professionals.Service, HouseProject.Droid.Adapters.RVProfessionalSerivces.ViewHolder>;
-using Bss.Droid.Activites;
 
 #endregion
 

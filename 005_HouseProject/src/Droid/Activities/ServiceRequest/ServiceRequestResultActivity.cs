@@ -15,7 +15,7 @@ using HouseProject.Droid.Views;
 using Rx.Extensions;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
-using Xamarin.Facebook.Drawee.View;
+using HouseProject.Core.Screens;
 using HouseProject.Droid.Activities.Professionals;
 
 namespace HouseProject.Droid.Activities.ServiceRequest

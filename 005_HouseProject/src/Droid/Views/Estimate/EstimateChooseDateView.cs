@@ -5,7 +5,6 @@ using Android.Widget;
 using Bss.Core.Extensions;
 using Dradetix.Core.ViewModels;
 using Rx.Extensions;
-using Rx.Extensions.Interfaces;
 using Splat;
 
 namespace HouseProject.Droid.Views.Estimate

@@ -5,8 +5,8 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Android.Util;
-using Ralrarex.Core.Extensions;
-using Ralrarex.Droid.Cheeseknife;
+using Bss.Core.Extensions;
+using Bss.Droid.Cheeseknife;
 using HouseProject.Core.ViewModels.MyRequest;
 using HouseProject.Droid.Adapters;
 using ReactiveUI;
@@ -14,7 +14,6 @@ using Splat;
 using HouseProject.Core;
 using Android.Support.V7.Widget;
 using System.Reactive.Subjects;
-using ReactiveUI.Binding;
 using System.Reactive.Disposables;
 using HouseProject.Core.Screens;
 

@@ -6,14 +6,14 @@ using Android.Content;
 using Android.Widget;
 using Android.Views;
 using Android.Util;
-using Ralrarex.Droid.Cheeseknife;
+using Bss.Droid.Cheeseknife;
 using HouseProject.Core.Models;
 using Dradetix.Core.Models;
 using ReactiveUI;
 using HouseProject.Core;
 using RatingBar = Android.Widget.RatingBar;
 using Splat;
-using Ralrarex.Droid.Extensions;
+using Bss.Droid.Extensions;
 using HouseProject.Core.UI;
 using Android.Support.V7.Widget;
 

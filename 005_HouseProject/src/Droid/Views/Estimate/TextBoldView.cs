@@ -3,7 +3,7 @@ using Android.Content;
 using Android.Widget;
 using Android.Views;
 using Android.Util;
-using Ralrarex.Droid.Cheeseknife;
+using Bss.Droid.Cheeseknife;
 using HouseProject.Core.ViewModels.MyRequest;
 using ReactiveUI;
 using System.Reactive.Linq;
@@ -15,13 +15,13 @@ using HouseProject.Core.Extensions;
 using HouseProject.Core.UI;
 using Rx.Extensions;
 using System.Reactive.Subjects;
-using Ralrarex.Droid.Extensions;
+using Bss.Droid.Extensions;
 using Android.Hardware;
 using Android.Content.Res;
 using Android.Graphics.Drawables;
-using Ralrarex.Graphics.Drawables;
+using Bss.Graphics.Drawables;
 using Android.Graphics;
-using Ralrarex.Core.Extensions;
+using Bss.Core.Extensions;
 
 namespace HouseProject.Droid.Views.Estimate
 {

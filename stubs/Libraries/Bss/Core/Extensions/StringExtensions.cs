@@ -1,6 +1,7 @@
 // Stand-in of the maker's string and size helpers.
 using System.Globalization;
 using System.Text.RegularExpressions;
+using Android.Content.Res;
 
 namespace Bss.Core.Extensions
 {
@@ -13,9 +14,11 @@ namespace Bss.Core.Extensions
         /// <summary>
         /// Device-independent pixels to screen pixels.
         /// </summary>
-        public static int DpToPixel(this int dp) => (int)(dp * Density + 0.5f);
+        public static int DpToPixel(this int dp) => (int)(dp * Resources.System.DisplayMetrics.Density + 0.5f);
 
-        // HOOK: screen density (pixels per dp) of the stand-in device; 1.0 until the device reports its own.
-        internal static float Density = 1.0f;
+        /// <summary>
+        /// A name, one "@", a domain with a dot; no spaces.
+        /// </summary>
+        public static bool IsValidEmail(this string text) => text != null && Regex.IsMatch(text, @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
     }
 }
