@@ -16,6 +16,8 @@ namespace Dradetix.Droid
         {
             public const int fragment_media_bottom_sheet_camera = global::HouseProject.Droid.Resource.Id.fragment_media_bottom_sheet_camera;
             public const int fragment_media_bottom_sheet_gallery = global::HouseProject.Droid.Resource.Id.fragment_media_bottom_sheet_gallery;
+            public const int pdfview_contract = global::HouseProject.Droid.Resource.Id.pdfview_contract;
+            public const int progress_bar = global::HouseProject.Droid.Resource.Id.progress_bar;
             public const int spinner = global::HouseProject.Droid.Resource.Id.spinner;
             public const int text_label = global::HouseProject.Droid.Resource.Id.text_label;
             public const int tv_fragment_media_choose_camera = global::HouseProject.Droid.Resource.Id.tv_fragment_media_choose_camera;
@@ -25,6 +27,7 @@ namespace Dradetix.Droid
 
         public partial class Layout
         {
+            public const int activity_pdf = global::HouseProject.Droid.Resource.Layout.activity_pdf;
             public const int fragment_media_bottom = global::HouseProject.Droid.Resource.Layout.fragment_media_bottom;
             public const int item_spinner_dropdown_view = global::HouseProject.Droid.Resource.Layout.item_spinner_dropdown_view;
             public const int item_spinner_view = global::HouseProject.Droid.Resource.Layout.item_spinner_view;

@@ -2529,6 +2529,21 @@ namespace HouseProject.Droid
 			// aapt resource value: 2131624774
 			public const int webview = 2131624774;
 			
+			// aapt resource value: 2131624800
+			public const int menuBtn = 2131624800;
+			
+			// aapt resource value: 2131624801
+			public const int txt_emergency = 2131624801;
+			
+			// aapt resource value: 2131624802
+			public const int txt_quotation_request = 2131624802;
+			
+			// aapt resource value: 2131624803
+			public const int txt_promotions = 2131624803;
+			
+			// aapt resource value: 2131624804
+			public const int txt_deadlines = 2131624804;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

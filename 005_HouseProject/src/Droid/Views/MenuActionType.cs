@@ -20,6 +20,7 @@ namespace HouseProject.Droid.Views
         Agenda,
         Offers,
         User,
+        Login = User,
         Notifications,
         None
     }

@@ -19,6 +19,7 @@ using ScreenOrientation = Android.Content.PM.ScreenOrientation;
 
 namespace HouseProject.Droid.Activities.EmergencyRequest
 {
+    using Screens = HouseProject.Core.Screens;
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
     public class EmergencyRequestActivity : BaseMenuActivity
     {

@@ -28,6 +28,7 @@ using View = Android.Views.View;
 
 namespace HouseProject.Droid.Activities.EmergencyRequest
 {
+    using Screens = HouseProject.Core.Screens;
     [Activity(ScreenOrientation = ScreenOrientation.Portrait,
  ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class EmergencyRequestPicklistActivity : BaseBackActivity

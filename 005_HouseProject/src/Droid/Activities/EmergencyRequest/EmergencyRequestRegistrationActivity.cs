@@ -17,6 +17,7 @@ using Rx.Extensions;
 
 namespace HouseProject.Droid.Activities.EmergencyRequest
 {
+    using Screens = HouseProject.Core.Screens;
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
     public class EmergencyRequestRegistrationActivity : BaseMenuActivity
     {

@@ -1,0 +1,87 @@
+using System;
+using System.Reactive.Concurrency;
+using System.Threading.Tasks;
+using Android.Device;
+using Dradetix.Core.Dialogs;
+using Dradetix.Core.ViewModels;
+using HouseProject.Core.Dialogs;
+using HouseProject.Core.Utils;
+using HouseProject.Core.ViewModels;
+using HouseProject.Droid;
+using ReactiveUI;
+using Rx.Core.Views;
+using Splat;
+using Xunit;
+
+namespace HouseProject.Tests
+{
+    /// <summary>
+    /// J1 on the device from the start: the home screen shows the server's home page settings, its tiles open their
+    /// screens, and the side menu follows the login.
+    /// </summary>
+    [Collection(ServerCollection.Name)]
+    public class HomeTests : IDisposable
+    {
+        readonly ServerFixture _server;
+        readonly IScheduler _mainThread = RxApp.MainThreadScheduler;
+
+        public HomeTests(ServerFixture server)
+        {
+            _server = server;
+            if (UserViewModel.UserIsLogged)
+                UserManager.Instance.Logout();
+            Phone.Start(typeof(App));
+        }
+
+        /// <summary>
+        /// Gives the core tests back what the app replaced: the main-thread scheduler and the test UI.
+        /// </summary>
+        public void Dispose()
+        {
+            Phone.Stop();
+            RxApp.MainThreadScheduler = _mainThread;
+            foreach (var role in new[] { typeof(IToast), typeof(IDialog), typeof(INavigationService), typeof(IUserTaxCodeDialog) })
+                Locator.CurrentMutable.RegisterConstant(_server.Ui, role);
+            if (UserViewModel.UserIsLogged)
+                UserManager.Instance.Logout();
+        }
+
+        [Fact]
+        public void HomeShowsTheServersSettingsAndItsTilesOpenTheirScreens()
+        {
+            var home = Phone.Screen();
+            Assert.StartsWith("activity: HomeActivity", home);
+            Assert.Contains("La tua casa in buone mani", home);
+            Assert.Contains("Preventivi, emergenze e scadenze in un'unica app", home);
+            Assert.Contains("Richiedi un preventivo", home);
+
+            Assert.StartsWith("activity: OffersActivity", Phone.Tap("btn_promotions"));
+            Assert.StartsWith("activity: HomeActivity", Phone.Back());
+            Assert.StartsWith("activity: EmergencyRequestActivity", Phone.Tap("btn_emergency"));
+            Phone.Back();
+
+            // The deadlines are the user's: a guest is asked to log in, and the login screen opens.
+            Assert.Contains("Accedi per continuare", Phone.Tap("btn_deadlines"));
+            Assert.StartsWith("activity: LoginActivity", Phone.Tap("btn_right"));
+        }
+
+        [Fact]
+        public async Task MenuEntriesFollowTheLoginAndTheRequestButtonOpensOneScreen()
+        {
+            var menu = Phone.Tap("menuBtn");
+            Assert.DoesNotContain("ESCI", menu);
+            Assert.StartsWith("activity: HomeActivity", Phone.Tap("myRequestView"));
+
+            // One tap emits two actions; a single Back returns home.
+            Assert.StartsWith("activity: ServiceRequestActivity", Phone.Tap("requestBtn"));
+            Assert.StartsWith("activity: HomeActivity", Phone.Back());
+
+            await _server.SignInAsync("Lucia Verdi");
+            Phone.Wait();
+            menu = Phone.Tap("menuBtn");
+            Assert.Contains("Lucia Verdi", menu);
+            Assert.Contains("ESCI", menu);
+            Assert.StartsWith("activity: MyRequestActivity", Phone.Tap("myRequestView"));
+        }
+    }
+}
