@@ -12,7 +12,6 @@ using Android.Widget;
 using Bss.Droid.Cheeseknife;
 using Bss.Droid.Extensions;
 using Bss.Droid.Widgets;
-using Bss.Droid.Widgets.Recyclerview;
 using Dradetix.Core.Dialogs;
 using Dradetix.Core.ViewModels;
 using Dradetix.Droid.Common.Adpaters;

@@ -8,12 +8,9 @@ using Android.Views;
 using Android.Widget;
 using System.Security.Cryptography;
 using System;
-using HouseProject.Droid.Activities.Contracts;
 using Android.Telecom;
 using static Android.Widget.AdapterView;
-using HouseProject.Core.ViewModels.Contracts;
 using Android.Support.V4.App;
-using HouseProject.Core.ViewModels.Messages;
 using Android.Content.Res;
 
 namespace HouseProject.Droid.Fragments

@@ -7,7 +7,6 @@ using Android.Graphics;
 using Android.Util;
 using Android.Widget;
 using Bss.Core.Extensions;
-using HouseProject.Core.Accessors;
 using HouseProject.Core.ViewModels;
 using Rx.Extensions;
 using CollectionExtensions = Bss.Core.Extensions.CollectionExtensions;

@@ -13,7 +13,6 @@ using Bss.Droid.Cheeseknife;
 using Dradetix.Core.ViewModels;
 using HouseProject.Core.Dto;
 using HouseProject.Core.Extensions;
-using HouseProject.Core.Parameters;
 using HouseProject.Core.Screens;
 using HouseProject.Core.ViewModels.Agenda;
 using HouseProject.Core.ViewModels.Documents;

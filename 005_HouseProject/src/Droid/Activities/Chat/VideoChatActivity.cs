@@ -14,7 +14,6 @@ using Android.Widget;
 using Bss.Droid.Cheeseknife;
 using Dradetix.Core;
 using Dradetix.Screens;
-using HouseProject.Core.Parameters;
 using Rx.Extensions;
 using ReactiveUI;
 using Rx.Droid.App;

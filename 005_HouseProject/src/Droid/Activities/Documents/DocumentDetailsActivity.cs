@@ -13,7 +13,6 @@ using Bss.Core.Extensions;
 using Bss.Droid.Cheeseknife;
 using Bss.Droid.Extensions;
 using HouseProject.Core;
-using HouseProject.Core.Exceptions;
 using HouseProject.Core.ViewModels.Documents;
 using HouseProject.Droid.Views;
 using Dradetix.Core.ViewModels;
@@ -23,15 +22,11 @@ using Rx.Extensions;
 using ReactiveUI;
 using Splat;
 using HouseProject.Core.Extensions;
-using HouseProject.Droid.Fragments.Dialogs;
 using HouseProject.Core.Services;
 using Refit;
 using HouseProject.Droid.Extensions;
-using HouseProject.Core.Models.Documents;
-using HouseProject.Core.Enums;
 using HouseProject.Core.Services.Contracts;
 using Android.Graphics;
-using HouseProject.Core.ViewModels.Support;
 using HouseProject.Core.Screens;
 
 namespace HouseProject.Droid.Activities.Documents

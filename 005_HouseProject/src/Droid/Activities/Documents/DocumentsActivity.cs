@@ -9,7 +9,6 @@ using Android.Widget;
 using Bss.Core.Extensions;
 using Bss.Droid.Cheeseknife;
 using HouseProject.Core;
-using HouseProject.Core.Exceptions;
 using HouseProject.Droid.Views;
 using Dradetix.Core.ViewModels;
 using Dradetix.Droid.Common.Extensions;
@@ -24,10 +23,7 @@ using HouseProject.Core.ViewModels.Documents;
 using HouseProject.Core.Services;
 using Refit;
 using HouseProject.Droid.Extensions;
-using HouseProject.Droid.Activities.Maintenance;
 using HouseProject.Core.Services.Contracts;
-using HouseProject.Droid.Activities.EnergySpace;
-using HouseProject.Core.ViewModels.Support;
 using HouseProject.Core.Screens;
 
 namespace HouseProject.Droid.Activities.Documents

@@ -28,7 +28,6 @@ using Rx;
 using Rx.Extensions;
 using HouseProject.Core.Extensions;
 using HouseProject.Droid.Views;
-using HouseProject.Droid.Views.ItemDecorations;
 
 namespace HouseProject.Droid.Activities.Documents
 {

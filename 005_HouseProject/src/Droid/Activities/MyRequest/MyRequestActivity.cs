@@ -17,7 +17,6 @@ using HouseProject.Droid.Adapters;
 using HouseProject.Droid.Fragments;
 using HouseProject.Core.Screens;
 using Rx.Extensions;
-using HouseProject.Droid.Utils;
 using SupportFragment = Android.Support.V4.App.Fragment;
 
 namespace HouseProject.Droid.Activities.MyRequest

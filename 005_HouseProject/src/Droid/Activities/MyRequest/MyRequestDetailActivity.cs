@@ -17,8 +17,6 @@ using HouseProject.Core.ViewModels;
 using HouseProject.Core.ViewModels.MyRequest;
 using HouseProject.Core.ViewModels.Professionals;
 using HouseProject.Droid.Fragments;
-using HouseProject.Droid.ReactiveUIFortesting;
-using HouseProject.Droid.Screens;
 using HouseProject.Droid.Views;
 using HouseProject.Droid.Views.Estimate;
 using ReactiveUI;
@@ -26,6 +24,7 @@ using HouseProject.Droid.Activities.Professionals;
 using Rx.Extensions;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
+using RatingViewModel = HouseProject.Core.ViewModels.MyRequest.RatingViewModel;
 
 namespace HouseProject.Droid.Activities.MyRequest
 {

@@ -12,7 +12,6 @@ using Android.Widget;
 using Dradetix.Core.Extensions;
 using Dradetix.Core.Models;
 using Dradetix.Core.ViewModels;
-using HouseProject.Core.ViewModels.ClientRequest;
 using HouseProject.Core.ViewModels.MyRequest;
 using HouseProject.Droid.Activities.EmergencyRequest;
 using Rx.Core.Extensions;

@@ -11,8 +11,6 @@ using Dradetix.Core.ViewModels;
 using HouseProject.Core.Models;
 using HouseProject.Core.ViewModels;
 using HouseProject.Core.ViewModels.ServiceRequest;
-using HouseProject.Droid.Common.Controls;
-using HouseProject.Droid.Controls;
 using Plugin.CurrentActivity;
 using Rx.Extensions;
 using System;

@@ -10,7 +10,6 @@ using Bss.Droid.Cheeseknife;
 using HouseProject.Core.ViewModels;
 using HouseProject.Core.ViewModels.ServiceRequest;
 using HouseProject.Droid.Activities.MyRequest;
-using HouseProject.Droid.Controls;
 using HouseProject.Droid.Views;
 using Rx.Extensions;
 using System.Reactive.Disposables;

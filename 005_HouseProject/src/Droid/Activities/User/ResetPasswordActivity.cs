@@ -9,7 +9,6 @@ using Bss.Droid.Utils;
 using HouseProject.Core.Extensions;
 using HouseProject.Core.Screens;
 using HouseProject.Core.ViewModels;
-using HouseProject.Droid.Controllers;
 using HouseProject.Droid.Views;
 using Rx.Extensions;
 

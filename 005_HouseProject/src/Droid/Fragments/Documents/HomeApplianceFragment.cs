@@ -8,7 +8,6 @@ using Bss.Core.Extensions;
 using Bss.Droid.Cheeseknife;
 using Bss.Droid.Extensions;
 using Bss.Droid.Widgets;
-using Bss.Droid.Widgets.Recyclerview;
 using HouseProject.Core.ViewModels.Documents;
 using HouseProject.Droid.Activities;
 using HouseProject.Droid.Activities.Documents;

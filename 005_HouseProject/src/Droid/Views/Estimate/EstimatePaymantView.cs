@@ -14,7 +14,6 @@ using HouseProject.Core;
 using RatingBar = Android.Widget.RatingBar;
 using Splat;
 using Bss.Droid.Extensions;
-using HouseProject.Core.UI;
 using Android.Support.V7.Widget;
 
 namespace HouseProject.Droid.Views.Estimate

@@ -24,7 +24,6 @@ using Android.Graphics.Drawables;
 using HouseProject.Core.ViewModels.MyRequest;
 using Android.Graphics;
 using HouseProject.Core.Extensions;
-using HouseProject.Core.UI;
 using System.Reactive.Disposables;
 
 namespace HouseProject.Droid.Views.Estimate

@@ -12,7 +12,6 @@ using HouseProject.Core.Models;
 using Splat;
 using HouseProject.Core;
 using HouseProject.Core.Extensions;
-using HouseProject.Core.UI;
 using Rx.Extensions;
 using System.Reactive.Subjects;
 using Bss.Droid.Extensions;
