@@ -1,4 +1,4 @@
-// Stand-in of the app's backend: the web host and its routes (REST calls under /rest, PDF files, chat and payment pages).
+// Stand-in of the app's backend: the web host and its routes (REST calls under /rest, PDF files, chat and payment pages, the call relay).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -181,6 +181,9 @@ namespace Server
                 return Html("Pagamento", $"<h1>Pagamento fattura {E(serial)}</h1><p id=\"amount\">Importo: {amount} EUR</p>"
                     + "<p>Esito: <span id=\"transaction_status\">failed</span></p><p>Pagamento non riuscito: la fattura resta da pagare.</p>");
             }));
+            // Video-call signalling: the room relay at Constants.VideoChatUrl's path.
+            app.UseWebSockets();
+            app.Map("/rtc", new Relay().Run);
             return app;
         }
 

@@ -1,17 +1,10 @@
 using System;
 using System.Collections.Concurrent;
-using System.Linq;
-using System.Net.WebSockets;
 using System.Text;
-using System.Threading;
-using System.Threading.Tasks;
 using Android.Content;
 using Com.Github.Evdalix.Pdfviewer;
 using Com.Github.Evdalix.Pdfviewer.Listener;
 using DE.Belvilio.Autobahn;
-using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Http;
-using RTCWebSocket.Abstraction;
 using Server;
 using Xunit;
 using CloseNotification = DE.Belvilio.Autobahn.WebSocketWebSocketConnectionObserverWebSocketCloseNotification;
@@ -41,43 +34,25 @@ namespace HouseProject.Tests
         }
 
         [Fact]
-        public async Task WebSocketOpensEchoesClosesAndReportsARefusedConnection()
+        public void WebSocketJoinsTheCallRelayPassesMessagesClosesAndReportsARefusedConnection()
         {
-            var echo = WebApplication.CreateBuilder().Build();
-            echo.Urls.Add("http://127.0.0.1:0");
-            echo.UseWebSockets();
-            echo.Map("/ws", async (HttpContext context) =>
-            {
-                var socket = await context.WebSockets.AcceptWebSocketAsync();
-                var buffer = new byte[1024];
-                for (var r = await socket.ReceiveAsync(buffer, CancellationToken.None); r.MessageType != WebSocketMessageType.Close; r = await socket.ReceiveAsync(buffer, CancellationToken.None))
-                    await socket.SendAsync(buffer.AsMemory(0, r.Count), r.MessageType, true, CancellationToken.None);
-                await socket.CloseAsync(WebSocketCloseStatus.NormalClosure, "bye", CancellationToken.None);
-            });
-            await echo.StartAsync();
-            try
-            {
-                var events = new BlockingCollection<string>();
-                RTCWebSocket.Droid.RTCWebSocket.Link();
-                using var socket = WebSocketFactory.Create();
-                socket.OnOpened += (s, e) => events.Add("opened");
-                socket.OnMessage += (s, m) => events.Add(m);
-                socket.OnClosed += (s, e) => events.Add("closed " + e.Reason);
-                socket.Open(echo.Urls.First().Replace("http", "ws") + "/ws");
-                Assert.Equal("opened", Listener.Next(events));
-                socket.Send("{\"cmd\":\"register\"}");
-                Assert.Equal("{\"cmd\":\"register\"}", Listener.Next(events));
-                socket.Close();
-                Assert.Equal("closed bye", Listener.Next(events));
+            RTCWebSocket.Droid.RTCWebSocket.Link();
+            using var first = new VideoCallTests.Party();
+            first.Join("room");
+            Assert.Equal("{\"cmd\":\"joined\",\"initiator\":true}", first.Next());
+            using var second = new VideoCallTests.Party();
+            second.Join("room");
+            Assert.Equal("{\"cmd\":\"joined\",\"initiator\":false}", second.Next());
+            Assert.Equal("{\"cmd\":\"arrived\"}", first.Next());
+            first.Socket.Send("{\"type\":\"bye\"}");
+            Assert.Equal("{\"type\":\"bye\"}", second.Next());
+            first.Socket.Close();
+            Assert.Equal("closed", first.Next());
+            Assert.Equal("{\"cmd\":\"left\"}", second.Next());
 
-                var refused = new Listener();
-                new WebSocketConnection().Connect(Java.Net.URI.Create("ws://127.0.0.1:1/ws"), refused);
-                Assert.Equal("cannot connect", refused.Next());
-            }
-            finally
-            {
-                await echo.StopAsync();
-            }
+            var refused = new Listener();
+            new WebSocketConnection().Connect(Java.Net.URI.Create("ws://127.0.0.1:1/ws"), refused);
+            Assert.Equal("cannot connect", refused.Next());
         }
 
         sealed class Listener : Java.Lang.Object, IOnLoadCompleteListener, IOnPageChangeListener, IOnErrorListener, IWebSocketWebSocketConnectionObserver

@@ -10,7 +10,7 @@ namespace HouseProject.Core
 {
     public static class Constants
     {
-        public static string VideoChatUrl => new Uri(ApiUrl).GetLeftPart(UriPartial.Authority);
+        public static string VideoChatUrl => new Uri(new Uri(ApiUrl), "/rtc").AbsoluteUri;
 
         public static string ChatUrl => new Uri(new Uri(ApiUrl), "/chat/chat_iframe").AbsoluteUri;
 

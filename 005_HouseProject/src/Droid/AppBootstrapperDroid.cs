@@ -14,6 +14,7 @@ using ModernHttpClient;
 using ReactiveUI;
 using RTCWebSocket.Droid;
 using WebRTC.Abstraction;
+using WebRTC.Droid;
 using HouseProject.Core.Dialogs;
 using HouseProject.Droid.Dialogs;
 

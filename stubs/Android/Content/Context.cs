@@ -7,6 +7,8 @@ namespace Android.Content
     {
         public const string LayoutInflaterService = "layout_inflater";
 
+        public const string AudioService = "audio";
+
         protected Context()
         {
         }
@@ -28,7 +30,7 @@ namespace Android.Content
         public virtual Java.IO.File FilesDir => new Java.IO.File(Android.Device.Phone.DataDirectory);
 
         public virtual Java.Lang.Object GetSystemService(string name) =>
-            name == LayoutInflaterService ? Android.Views.LayoutInflater.From(this) : null;
+            name == LayoutInflaterService ? Android.Views.LayoutInflater.From(this) : name == AudioService ? Android.Media.AudioManager.Device : null;
 
         public virtual void StartActivity(Intent intent) => Android.Device.Phone.Activities.Start(intent, this as Android.App.Activity, -1);
 

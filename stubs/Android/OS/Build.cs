@@ -7,9 +7,21 @@ namespace Android.OS
 
         public static string Model => "StandIn Phone";
 
+        public static string Brand => "standin";
+
+        public static string Device => "standin";
+
+        public static string Id => "STANDIN";
+
+        public static string Hardware => "standin";
+
+        public static string Product => "standin_phone";
+
         public static class VERSION
         {
             public static BuildVersionCodes SdkInt => BuildVersionCodes.P;
+
+            public static string Release => "9";
         }
     }
 

@@ -1,4 +1,4 @@
-// Stand-ins of java.lang's Throwable, Exception, Enum and Thread as bindings see them (Throwable is a .NET exception and a Java object).
+// Stand-ins of java.lang's Throwable, Exception, AssertionError, Enum and Thread as bindings see them (Throwable is a .NET exception and a Java object).
 using System;
 using Android.Runtime;
 
@@ -61,6 +61,13 @@ namespace Java.Lang
         }
 
         public Exception(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
+        {
+        }
+    }
+
+    public class AssertionError : Throwable
+    {
+        public AssertionError(string detailMessage) : base(detailMessage)
         {
         }
     }

@@ -14,6 +14,7 @@ namespace Plugin.Permissions.Abstractions
     public enum Permission
     {
         Camera,
+        Microphone,
         Storage
     }
 
