@@ -13,6 +13,7 @@ using Microsoft.AppCenter.Crashes;
 using ReactiveUI;
 using RTCWebSocket.Droid;
 using WebRTC.Abstraction;
+using WebRTC.Droid;
 using HouseProject.Core.Dialogs;
 using HouseProject.Droid.Dialogs;
 

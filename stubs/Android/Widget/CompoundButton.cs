@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using Android.Content;
-using Android.Graphics.Drawables;
 using Android.Util;
 using Android.Views;
 
@@ -50,13 +49,13 @@ namespace Android.Widget
             }
         }
 
-        internal Drawable ButtonDrawable { get; private set; }
-
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
         public virtual void Toggle() => Checked = !Checked;
 
-        public void SetButtonDrawable(Drawable drawable) => ButtonDrawable = drawable;
+        public void SetButtonDrawable(int resId)
+        {
+        }
 
         public override bool PerformClick()
         {

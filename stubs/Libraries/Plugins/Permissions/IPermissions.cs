@@ -16,6 +16,7 @@ namespace Plugin.Permissions.Abstractions
     public enum Permission
     {
         Camera,
+        Microphone,
         Storage
     }
 

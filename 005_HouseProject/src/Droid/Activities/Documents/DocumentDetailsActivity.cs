@@ -66,7 +66,7 @@ namespace HouseProject.Droid.Activities.Documents
 
 		private DocumentDetailNotificationViewModel NotificationViewModel { get; set; }
 
-		private DocumentDetailViewModel ViewModel { get; } = new DocumentDetailViewModel(null);
+		private DocumentDetailViewModel ViewModel { get; } = new DocumentDetailViewModel();
 
 		/// <summary>
 		/// The notification view model must exist before RegisterViewModel, because the base
