@@ -1,16 +1,5 @@
-using System;
-using System.Reactive.Concurrency;
 using System.Threading.Tasks;
 using Android.Device;
-using Dradetix.Core.Dialogs;
-using Dradetix.Core.ViewModels;
-using HouseProject.Core.Dialogs;
-using HouseProject.Core.Utils;
-using HouseProject.Core.ViewModels;
-using HouseProject.Droid;
-using ReactiveUI;
-using Rx.Core.Views;
-using Splat;
 using Xunit;
 
 namespace HouseProject.Tests
@@ -19,31 +8,10 @@ namespace HouseProject.Tests
     /// J1 on the device from the start: the home screen shows the server's home page settings, its tiles open their
     /// screens, and the side menu follows the login.
     /// </summary>
-    [Collection(ServerCollection.Name)]
-    public class HomeTests : IDisposable
+    public class HomeTests : DeviceTest
     {
-        readonly ServerFixture _server;
-        readonly IScheduler _mainThread = RxApp.MainThreadScheduler;
-
-        public HomeTests(ServerFixture server)
+        public HomeTests(ServerFixture server) : base(server)
         {
-            _server = server;
-            if (UserViewModel.UserIsLogged)
-                UserManager.Instance.Logout();
-            Phone.Start(typeof(App));
-        }
-
-        /// <summary>
-        /// Gives the core tests back what the app replaced: the main-thread scheduler and the test UI.
-        /// </summary>
-        public void Dispose()
-        {
-            Phone.Stop();
-            RxApp.MainThreadScheduler = _mainThread;
-            foreach (var role in new[] { typeof(IToast), typeof(IDialog), typeof(INavigationService), typeof(IUserTaxCodeDialog) })
-                Locator.CurrentMutable.RegisterConstant(_server.Ui, role);
-            if (UserViewModel.UserIsLogged)
-                UserManager.Instance.Logout();
         }
 
         [Fact]
@@ -76,7 +44,7 @@ namespace HouseProject.Tests
             Assert.StartsWith("activity: ServiceRequestActivity", Phone.Tap("requestBtn"));
             Assert.StartsWith("activity: HomeActivity", Phone.Back());
 
-            await _server.SignInAsync("Lucia Verdi");
+            await Server.SignInAsync("Lucia Verdi");
             Phone.Wait();
             menu = Phone.Tap("menuBtn");
             Assert.Contains("Lucia Verdi", menu);
