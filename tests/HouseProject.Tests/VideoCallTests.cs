@@ -22,7 +22,7 @@ namespace HouseProject.Tests
     [Collection(ServerCollection.Name)]
     public class VideoCallTests
     {
-        const string Offer = "v=0\r\no=- 7 2 IN IP4 127.0.0.1\r\ns=-\r\nt=0 0\r\n"
+        internal const string Offer = "v=0\r\no=- 7 2 IN IP4 127.0.0.1\r\ns=-\r\nt=0 0\r\n"
             + "m=audio 9 UDP/TLS/RTP/SAVPF 111\r\na=mid:0\r\na=rtpmap:111 opus/48000/2\r\na=sendrecv\r\n"
             + "m=video 9 UDP/TLS/RTP/SAVPF 100 96\r\na=mid:1\r\na=rtpmap:100 H264/90000\r\na=rtpmap:96 VP8/90000\r\na=sendrecv\r\n";
 

@@ -312,10 +312,9 @@ namespace HouseProject.Droid.Activities.Chat
 
             RemoteView.Release();
 
+            FinishActivityWithResult();
             Client.Disconnect();
             Client = null;
-
-            FinishActivityWithResult();
         }
 
         private void FinishWithFailConnection()
