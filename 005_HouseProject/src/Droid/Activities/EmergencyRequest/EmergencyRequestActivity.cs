@@ -249,20 +249,6 @@ namespace HouseProject.Droid.Activities.EmergencyRequest
 
         private void GoToDetails(EmergencyServiceItem item)
         {
-            // A signed-out user is asked to log in first. After a successful login the same item
-            // is retried, and a cancelled login does nothing.
-            if (!IsUserLoggedIn)
-            {
-                LoginDialogAsync((isLogged) =>
-                {
-                    if (isLogged)
-                    {
-                        GoToDetails(item);
-                    }
-                });
-                return;
-            }
-
             // The pick list screen gets its view model through a static property, not an intent
             // extra. It must be set before StartActivity, and it survives only as long as the
             // process does.
