@@ -108,6 +108,38 @@ namespace HouseProject.Droid.Fragments
             CancelBtn.Text = TUser.BtnCancel;
         }
 
+        public override void SetupReactiveSubscriptions(CompositeDisposable disp)
+        {
+            base.SetupReactiveSubscriptions(disp);
+            this.Bind(ViewModel, vm => vm.AddressType, v => v.AddressType).DisposeWith(disp);
+            this.Bind(ViewModel, vm => vm.Name, v => v.NameEdit.Text).DisposeWith(disp);
+            this.Bind(ViewModel, vm => vm.Address, v => v.AddressEdit.Text).DisposeWith(disp);
+            this.OneWayBind(ViewModel, vm => vm.Zip, v => v.PostalCodeEdit.Text).DisposeWith(disp);
+            this.OneWayBind(ViewModel, vm => vm.City, v => v.CityEdit.Text).DisposeWith(disp);
+            this.OneWayBind(ViewModel, vm => vm.Province, v => v.ProvinceEdit.Text).DisposeWith(disp);
+            TypeEdit.EditText.WhenTextChanged(OnTypeTextChanged).DisposeWith(disp);
+            SearchEdit.ItemClick.Select(GetItemAtSearch).Subscribe(OnClickItem_SearchAddress).DisposeWith(disp);
+            SaveBtn.WhenClick(Save).DisposeWith(disp);
+            CancelBtn.WhenClick(Dismiss).DisposeWith(disp);
+        }
+
+        /// <summary>
+        /// The first empty required field is told; otherwise the view model saves, when its own rule allows.
+        /// </summary>
+        private void Save()
+        {
+            foreach (var map in _requiredMap)
+            {
+                if (!map.Key.IsValid)
+                {
+                    ShowToast(map.Value);
+                    return;
+                }
+            }
+
+            Observable.Return(Unit.Default).InvokeCommand(ViewModel.SaveCommand);
+        }
+
         private void OnTypeTextChanged(string text)
         {
             this.RaisePropertyChanged(nameof(AddressType));
