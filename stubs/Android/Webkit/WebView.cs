@@ -53,6 +53,11 @@ namespace Android.Webkit
 
         public void SetWebChromeClient(WebChromeClient client) => _chrome = client ?? new WebChromeClient();
 
+        /// <summary>
+        /// What the page asks for (a file to upload, the camera) goes to this client; with no script engine the caller plays the page.
+        /// </summary>
+        public WebChromeClient WebChromeClient => _chrome;
+
         public void AddJavascriptInterface(Java.Lang.Object @object, string name) => JavascriptInterfaces[name] = @object;
 
         public void OnPause() => Paused = true;
@@ -220,24 +225,14 @@ namespace Android.Webkit
         void OnReceiveValue(Java.Lang.Object value);
     }
 
-    public class PermissionRequest : Java.Lang.Object
+    public abstract class PermissionRequest : Java.Lang.Object
     {
-        readonly string[] _resources;
+        public abstract Android.Net.Uri Origin { get; }
 
-        internal PermissionRequest(Android.Net.Uri origin, string[] resources)
-        {
-            Origin = origin;
-            _resources = resources;
-        }
+        public abstract string[] GetResources();
 
-        public Android.Net.Uri Origin { get; }
+        public abstract void Grant(string[] resources);
 
-        internal string[] Granted { get; private set; }
-
-        public string[] GetResources() => _resources;
-
-        public void Grant(string[] resources) => Granted = resources;
-
-        public void Deny() => Granted = Array.Empty<string>();
+        public abstract void Deny();
     }
 }

@@ -65,11 +65,11 @@ namespace Android.Widget
         public event EventHandler<RatingBarChangeEventArgs> RatingBarChange;
 
         /// <summary>
-        /// Rounds to the step size within 0..NumStars and raises RatingBarChange when the value changes.
+        /// Rounds to the step size (half up, as Math.round) within 0..NumStars and raises RatingBarChange when the value changes.
         /// </summary>
         internal void SetRating(float rating, bool fromUser)
         {
-            var value = Math.Clamp((float)Math.Round(rating / StepSize) * StepSize, 0, NumStars);
+            var value = Math.Clamp((float)Math.Round(rating / StepSize, MidpointRounding.AwayFromZero) * StepSize, 0, NumStars);
             if (value == _rating)
             {
                 return;
