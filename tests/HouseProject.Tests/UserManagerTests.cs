@@ -53,6 +53,8 @@ namespace HouseProject.Tests
             await ServerFixture.Until(() => account.user_is_online == "0");
             UserManager.Initialize();
             await ServerFixture.Until(() => account.user_is_online == "1");
+            // The app stores the sign-in (remember-me, the login) once the server's answer is back.
+            await Task.Delay(300);
 
             // After logout a start signs nobody in, but the e-mail is still offered.
             UserManager.Instance.Logout();
