@@ -143,7 +143,7 @@ namespace Server
             [St.Request] = ("Richiesto", "#9E9E9E"), [St.Received] = ("Ricevuto", "#FB8C00"), [St.Confirmed] = ("Confermato", "#43A047"),
             [St.DateChange] = ("Confermato con richiesta cambio data", "#7CB342"), [St.Rejected] = ("Rifiutato", "#E53935"),
             [St.Cancelled] = ("Annullato", "#757575"), [St.OrderCancelled] = ("Ordine annullato", "#C62828"),
-            [St.Unpaid] = ("Fatturato non pagato", "#8E24AA"), [St.Paid] = ("Pagato e fatturato", "#1E88E5")
+            [St.Unpaid] = ("Fatturato non pagato", "#8E24AA"), [St.Paid] = ("Fatturato", "#1E88E5")
         };
         static readonly string[] ProfileKeys = { "user_name", "user_email", "user_gender", "user_address", "type_of_address", "user_cap",
             "user_city", "user_province", "user_region", "user_country", "user_fixed_phone", "user_mobile", "user_birthdate", "user_vat",
@@ -704,7 +704,7 @@ namespace Server
             return null;
         }
 
-        /// <summary>Stands for the professional closing the job (test-only call): the invoice is issued, paid already when cash was chosen.</summary>
+        /// <summary>Stands for the professional closing the job (test-only call): the invoice is issued, paid already when cash was chosen ("Fatturato", the state the app lets the customer rate).</summary>
         public object CloseJob(In f)
         {
             var e = E(f.Int("quote_id"));

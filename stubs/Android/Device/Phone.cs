@@ -160,7 +160,8 @@ namespace Android.Device
                 case "tap" when args.Length == 1 || (args.Length == 2 && int.TryParse(args[1], out _)):
                     return Tap(args[0], args.Length == 2 ? int.Parse(args[1]) : 1);
                 case "type" when args.Length >= 1:
-                    return Type(args[0], rest.Substring(args[0].Length).TrimStart());
+                    var at = args[0].Split(':');
+                    return Type(at[0], rest.Substring(args[0].Length).TrimStart(), at.Length == 2 && int.TryParse(at[1], out var nth) ? nth : 1);
                 case "item" when args.Length == 2 && int.TryParse(args[1], out var n):
                     return Item(args[0], n);
                 case "check" when args.Length == 2 && (args[1] == "on" || args[1] == "off"):
@@ -203,12 +204,12 @@ namespace Android.Device
         });
 
         /// <summary>
-        /// Types into the view (or its first editable descendant); a rating bar takes a number, a date picker
-        /// yyyy-MM-dd, a time picker HH:mm.
+        /// Types into the Nth visible view with this id (or its first editable descendant); a rating bar takes a
+        /// number, a date picker yyyy-MM-dd, a time picker HH:mm.
         /// </summary>
-        public static string Type(string id, string text) => Command(() =>
+        public static string Type(string id, string text, int n = 1) => Command(() =>
         {
-            var view = Find(id, 1, out var error);
+            var view = Find(id, n, out var error);
             var target = view == null ? null : Device.Screen.Visible(view)
                 .FirstOrDefault(v => (v is TextView t && t.IsEditable) || (v is RatingBar r && !r.IsIndicator) || v is DatePicker || v is TimePicker);
             switch (target)

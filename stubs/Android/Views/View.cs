@@ -20,6 +20,7 @@ namespace Android.Views
 
         EventHandler _click;
         ViewStates _visibility;
+        bool _enabled = true;
 
         public View(Context context) => Context = context;
 
@@ -39,7 +40,7 @@ namespace Android.Views
             {
                 Id = Device.ResourceTables.ViewId(a["id"]);
                 Visibility = a["visibility"] == "gone" ? ViewStates.Gone : a["visibility"] == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
-                Enabled = a["enabled"] != "false";
+                _enabled = a["enabled"] != "false";
                 Clickable = a["clickable"] == "true";
                 BackgroundName = Device.ResourceTables.ReferenceName(a["background"]);
                 Tag = a["tag"];
@@ -56,7 +57,7 @@ namespace Android.Views
 
         public virtual ViewStates Visibility { get => _visibility; set => _visibility = value; }
 
-        public virtual bool Enabled { get; set; } = true;
+        public virtual bool Enabled { get => _enabled; set => _enabled = value; }
 
         public bool Clickable { get; set; }
 
