@@ -1,15 +1,17 @@
 // Stand-in of the OneSignal push SDK: pushes come from the device, one JSON payload each.
 using System;
+using Android.Arch.Lifecycle;
 using Android.Device;
 using Com.OneSignal.Abstractions;
 using Newtonsoft.Json;
 
 namespace Com.OneSignal
 {
-    public class OneSignal
+    public class OneSignal : ILifecycleObserver
     {
         NotificationReceived _received;
         NotificationOpened _opened;
+        bool _inFocus;
 
         public static OneSignal Current { get; } = new OneSignal();
 
@@ -30,15 +32,22 @@ namespace Com.OneSignal
         }
 
         /// <summary>
-        /// A push arrives and is then opened by the user. The payload is a JSON object with "title",
-        /// "body" and "additionalData" (an object of extra keys).
+        /// A push arrives; while the app is not in front it is shown and then opened by the user. The payload is a
+        /// JSON object with "title", "body" and "additionalData" (an object of extra keys).
         /// </summary>
         public void Deliver(string json)
         {
             var payload = JsonConvert.DeserializeObject<OSNotificationPayload>(json);
             _received?.Invoke(new OSNotification { payload = payload });
-            _opened?.Invoke(new OSNotificationOpenedResult { notification = new OSNotification { payload = payload } });
+            if (!_inFocus)
+                _opened?.Invoke(new OSNotificationOpenedResult { notification = new OSNotification { payload = payload } });
         }
+
+        [Lifecycle.Event.OnStart]
+        void Focused() => _inFocus = true;
+
+        [Lifecycle.Event.OnStop]
+        void Unfocused() => _inFocus = false;
 
         public class Builder
         {
@@ -64,7 +73,7 @@ namespace Com.OneSignal
             }
 
             /// <summary>
-            /// While the app is in front no banner is shown whatever the option; the handlers run.
+            /// While the app is in front nothing is shown whatever the option, so only the received handler runs.
             /// </summary>
             public Builder InFocusDisplaying(OSInFocusDisplayOption option) => this;
 
@@ -75,6 +84,7 @@ namespace Com.OneSignal
             {
                 _oneSignal._received = _received;
                 _oneSignal._opened = _opened;
+                ProcessLifecycleOwner.Get().Lifecycle.AddObserver(_oneSignal);
                 Phone.PushArrived -= _oneSignal.Deliver;
                 Phone.PushArrived += _oneSignal.Deliver;
             }
