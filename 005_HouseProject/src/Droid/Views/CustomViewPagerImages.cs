@@ -35,6 +35,7 @@ namespace HouseProject.Droid.Views
             // InjectViews must follow Inflate because both views come from the inflated layout.
             Inflate(Context, Resource.Layout.co_viewpagerimages, this);
             InjectViews();
+            Pager.SetPageTransformer(false, new ZoomOutPageTransformer(Pager));
             // Dots for other pages are gray and the current page's dot is light blue.
             PageIndicator.SetPageColor(Colors.GrayerDarker.ToNative());
             PageIndicator.SetFillColor(Colors.BlueLight.ToNative());

@@ -38,6 +38,8 @@ namespace Android.Support.V4.View
     {
         readonly List<Java.Lang.Object> _items = new List<Java.Lang.Object>();
         PagerAdapter _adapter;
+        IPageTransformer _transformer;
+        int _currentItem;
         bool _posted;
 
         public ViewPager(Context context) : base(context)
@@ -68,7 +70,32 @@ namespace Android.Support.V4.View
             }
         }
 
-        public int CurrentItem { get; set; }
+        public int CurrentItem
+        {
+            get => _currentItem;
+            set
+            {
+                _currentItem = value;
+                TransformPages();
+            }
+        }
+
+        public void SetPageTransformer(bool reverseDrawingOrder, IPageTransformer transformer)
+        {
+            _transformer = transformer;
+            TransformPages();
+        }
+
+        /// <summary>
+        /// Hands each page to the transformer with its position: 0 for the current page, -1 and 1 for its neighbours.
+        /// </summary>
+        void TransformPages()
+        {
+            for (var index = 0; _transformer != null && index < ChildCount; index++)
+            {
+                _transformer.TransformPage(GetChildAt(index), index - _currentItem);
+            }
+        }
 
         void RequestPopulate()
         {
@@ -100,6 +127,7 @@ namespace Android.Support.V4.View
                 _items.Add(_adapter.InstantiateItem(this, position));
             }
             _adapter.FinishUpdate(this);
+            TransformPages();
         }
 
         void DestroyItems()
