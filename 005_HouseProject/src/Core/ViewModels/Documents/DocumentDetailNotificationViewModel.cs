@@ -51,9 +51,7 @@ namespace HouseProject.Core.ViewModels.Documents
 
 		public bool Validate()
 		{
-			// Returns true once a channel is chosen, so the reminder numbers are not checked here
-			// even when they are invalid.
-			if (!Notice || (Notice && (ByMail || ByNotification)))
+			if (!Notice || (Notice && (ByMail || ByNotification) && IsValidNoticeNumber(Notice1) && IsValidNoticeNumber(Notice2)))
 			{
 				return true;
 			}

@@ -53,7 +53,7 @@ namespace HouseProject.Droid.Activities.Documents
 		{
 			base.OnCreate(savedInstanceState);
 
-			SetContentView(Resource.Layout.activity_documents);
+			SetContentView(Resource.Layout.activity_document);
 		}
 
 		/// <summary>

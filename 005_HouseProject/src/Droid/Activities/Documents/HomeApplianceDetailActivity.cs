@@ -122,6 +122,18 @@ namespace HouseProject.Droid.Activities.Documents
                            };
             SendBtn.Text = TGeneral.Save;
         }
+
+        protected override void SetupReactiveSubscriptions()
+        {
+            base.SetupReactiveSubscriptions();
+            SendBtn.WhenClick(Update).DisposeWith(SubscriptionDisposables);
+            AcquiredDateEditText.WhenClick(ShowDatePicker).DisposeWith(SubscriptionDisposables);
+            ModelEditText.EditText.WhenTextChanged().Subscribe(e => SetModel(e.Text.ToString())).DisposeWith(SubscriptionDisposables);
+            DescEditText.EditText.WhenTextChanged().Subscribe(e => SetDescription(e.Text.ToString())).DisposeWith(SubscriptionDisposables);
+            ViewModel.WhenUpdatedMessage.Subscribe(ShowMessage).DisposeWith(SubscriptionDisposables);
+            _discoverPicker.SetupReactiveSubscriptions();
+            _labelPicker.SetupReactiveSubscriptions();
+        }
         
         private void Update()
         {
