@@ -35,9 +35,9 @@ namespace Android.Device
         static string _pick;
 
         /// <summary>
-        /// The app's files directory (Context.FilesDir); set it before Start.
+        /// The app's files directory (Context.FilesDir), new for each process (a process id is reused); set it before Start.
         /// </summary>
-        public static string DataDirectory { get; set; } = Path.Combine(Path.GetTempPath(), "standin-device-" + Environment.ProcessId);
+        public static string DataDirectory { get; set; } = Path.Combine(Path.GetTempPath(), "standin-device-" + Guid.NewGuid().ToString("N"));
 
         public static Activity TopActivity => Activities.Top;
 
