@@ -124,7 +124,7 @@ namespace HouseProject.Tests
             Assert.Contains($"\"{user.user_email}\"", OpenPersonalData());
             Phone.Type("vatEdit", "FNTLNE90E71H501X");
             Phone.Type("telemovelEdit", "+393331112222");
-            Phone.Tap("EditText", 3);
+            Phone.Tap("birthdayEdit");
             Phone.Type("datePicker", "1990-05-31");
             Assert.Contains("\"31/05/1990\"", Phone.Tap("btnOk"));
             Phone.Check("femaleRadioBtn", true);
@@ -150,7 +150,7 @@ namespace HouseProject.Tests
             Assert.Contains("TextView @txtText \"Casa mia\"", added);
 
             Assert.Contains("\"Via Po 3\"", Phone.Tap("txtText"));
-            Phone.Tap("EditText", 1);
+            Phone.Tap("et_type");
             Phone.Item("listview", 2);
             Phone.Type("et_name", "Ufficio");
             Assert.Contains("TextView @txtText \"Ufficio\"", Phone.Tap("btn_save"));

@@ -39,9 +39,9 @@ namespace HouseProject.Tests
             return user.user_id;
         }
 
-        static string PickDate(string field, int n, string date)
+        static string PickDate(string field, string date)
         {
-            Phone.Tap(field, n);
+            Phone.Tap(field);
             Phone.Type("datePicker", date);
             return Phone.Tap("btnOk");
         }
@@ -53,13 +53,13 @@ namespace HouseProject.Tests
             Phone.Tap("but_add");
             Phone.Type("descriptionEdt", "Passaporto");
             Assert.Contains("toast: \"Inserisci la data di emissione\"", Phone.Tap("sendBtn"));
-            PickDate("EditText", 2, "2024-01-10");
-            PickDate("EditText", 3, "2027-03-01");
-            Phone.Tap("EditText", 4);
+            PickDate("issueDateEdt", "2024-01-10");
+            PickDate("expirationDateEdt", "2027-03-01");
+            Phone.Tap("reminderEdt");
             Phone.Type("firstReminderEdt", "0");
             Assert.Contains("toast: \"Inserisci i giorni del 1° avviso\"", Phone.Tap("sendBtn"));
             Phone.Type("firstReminderEdt", "30");
-            Phone.Tap("EditText", 6);
+            Phone.Tap("notificationEdt");
             Assert.Contains("\"Passaporto\"", Phone.Tap("sendBtn"));
             var stored = Server.Store.Documents.Single(d => d.document_user_id == user);
             Assert.Equal(("2027-03-01", "1", "1", "0", "30", "1"), (stored.document_expiration_date[..10], stored.document_reminder,
@@ -68,11 +68,11 @@ namespace HouseProject.Tests
             Assert.DoesNotContain("\"Passaporto\"", Phone.Type("et_search_text", "patente"));
             Assert.Contains("\"Passaporto\"", Phone.Type("et_search_text", "PASS"));
             Phone.Type("et_search_text", "");
-            PickDate("et_first_date", 1, "2027-01-01");
-            Assert.Contains("\"Passaporto\"", PickDate("et_second_date", 1, "2027-12-31"));
-            Assert.DoesNotContain("\"Passaporto\"", PickDate("et_second_date", 1, "2027-02-01"));
+            PickDate("et_first_date", "2027-01-01");
+            Assert.Contains("\"Passaporto\"", PickDate("et_second_date", "2027-12-31"));
+            Assert.DoesNotContain("\"Passaporto\"", PickDate("et_second_date", "2027-02-01"));
 
-            PickDate("et_second_date", 1, "2027-12-31");
+            PickDate("et_second_date", "2027-12-31");
             Assert.Contains("\"30\"", Phone.Item("rv_list", 0));
             Phone.Type("descriptionEdt", "Passaporto di Ada");
             Assert.Contains("\"Passaporto di Ada\"", Phone.Tap("sendBtn"));
@@ -91,7 +91,7 @@ namespace HouseProject.Tests
             Phone.Item("listDropDown", 0);
             Phone.Type("ModelEditText", "KGN39");
             Assert.Contains("toast: \"Il campo Data di acquisto è obbligatorio\"", Phone.Tap("SendBtn"));
-            PickDate("EditText", 2, "2023-05-20");
+            PickDate("AcquiredDateEditText", "2023-05-20");
             var photo = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
             File.WriteAllBytes(photo, new byte[] { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 });
             Phone.Pick(photo);

@@ -1,9 +1,7 @@
-using System;
 using System.Net;
 using System.Net.Http;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
-using Dradetix.Core.Dto;
 using Dradetix.Core.Extensions;
 using Dradetix.Core.Screens;
 using Refit;

@@ -1,6 +1,5 @@
 // Stand-in of android.app.Activity: a screen in the device's back stack with Android's lifecycle methods.
 using System;
-using System.Linq;
 using System.Reflection;
 using Android.Content;
 using Android.OS;
@@ -25,12 +24,6 @@ namespace Android.App
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
 
         public View CurrentFocus => Device.Phone.Windows.FocusedView is View view && Device.WindowManager.RootOf(view) == Window.DecorView ? view : null;
-
-        public bool IsFinishing => Record?.Finishing ?? false;
-
-        public bool IsDestroyed => Record?.State == Device.ActivityState.Destroyed;
-
-        public Application Application => Application.Context as Application;
 
         internal Device.ActivityRecord Record { get; set; }
 
@@ -136,7 +129,6 @@ namespace Android.App
     public enum Result
     {
         Canceled = 0,
-        FirstUser = 1,
         Ok = -1,
     }
 

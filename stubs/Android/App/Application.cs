@@ -13,10 +13,6 @@ namespace Android.App
 
         internal List<IActivityLifecycleCallbacks> LifecycleCallbacks { get; } = new List<IActivityLifecycleCallbacks>();
 
-        public Application()
-        {
-        }
-
         public Application(IntPtr handle, JniHandleOwnership transfer)
         {
         }

@@ -59,12 +59,6 @@ namespace Android.App
             Window.Decor.AddView(view);
         }
 
-        public virtual void SetContentView(int layoutResID)
-        {
-            Window.Decor.RemoveAllViews();
-            LayoutInflater.From(Context).Inflate(layoutResID, Window.Decor, true);
-        }
-
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -190,8 +184,6 @@ namespace Android.App
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Add(d => d.SetButton(ButtonPositive, text, handler));
 
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Add(d => d.SetButton(ButtonNegative, text, handler));
-
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Add(d => d.SetButton(ButtonNeutral, text, handler));
 
             public AlertDialog Create()
             {

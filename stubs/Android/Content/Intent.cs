@@ -115,28 +115,15 @@ namespace Android.Content
     {
         ClearTask = 0x8000,
         ClearTop = 0x4000000,
-        SingleTop = 0x20000000,
         NewTask = 0x10000000,
     }
 
     public sealed class ComponentName : Java.Lang.Object
     {
-        public ComponentName(string pkg, string cls)
-        {
-            PackageName = pkg;
-            ClassName = cls;
-        }
-
-        public string PackageName { get; }
-
-        public string ClassName { get; }
     }
 
     public interface IDialogInterface
     {
-        void Cancel();
-
-        void Dismiss();
     }
 
     public class DialogClickEventArgs : EventArgs

@@ -191,14 +191,14 @@ namespace Android.Device
         }
 
         /// <summary>
-        /// Touches the Nth (from 1) visible view with this id in the top window, as a finger would.
+        /// Touches the Nth (from 1) visible view with this id in the top window, as a finger at its centre would.
         /// </summary>
         public static string Tap(string id, int n = 1) => Command(() =>
         {
             var view = Find(id, n, out var error);
             if (view != null)
             {
-                Touch(view);
+                Touch(Pressed(view) ?? view);
             }
             return error;
         });
@@ -513,6 +513,13 @@ namespace Android.Device
             error = "error: " + matches.Count + " visible views with id '" + id + "', none is number " + n;
             return null;
         }
+
+        /// <summary>
+        /// The view a finger on this one lands on, children before their parent as Android hands a touch down: the
+        /// deepest visible view that takes touches in the first child that has one, else this view if it takes them.
+        /// </summary>
+        static View Pressed(View view) => view.Visibility != ViewStates.Visible ? null :
+            view.ScreenChildren.Select(Pressed).FirstOrDefault(v => v != null) ?? (view.TakesTouch ? view : null);
 
         /// <summary>
         /// A finger down and up on the view: the first of it and its parents that takes the touch gets both events.

@@ -1,6 +1,5 @@
 // The stand-in device's screen print: the top activity's windows, one line per visible view, then toasts, external
 // intents and crashes since the last print.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -28,10 +28,6 @@ namespace Android.OS
     public enum BuildVersionCodes
     {
         Kitkat = 19,
-        Lollipop = 21,
-        M = 23,
-        N = 24,
-        O = 26,
         P = 28,
     }
 }

@@ -5,16 +5,10 @@ namespace Android.OS
 {
     public class Handler : Java.Lang.Object
     {
-        public Handler() : this(Looper.MyLooper() ?? Looper.MainLooper)
-        {
-        }
-
         public Handler(Looper looper) => Looper = looper;
 
         public Looper Looper { get; }
 
         public bool Post(Action action) => Looper?.Post(action, 0, this) != null;
-
-        public bool PostDelayed(Action action, long delayMillis) => Looper?.Post(action, delayMillis, this) != null;
     }
 }

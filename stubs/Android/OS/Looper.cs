@@ -23,8 +23,6 @@ namespace Android.OS
 
         public static Looper MainLooper { get; private set; }
 
-        public static Looper MyLooper() => _current;
-
         public bool IsCurrentThread => Thread.CurrentThread == _thread;
 
         internal static long Now => Clock.ElapsedMilliseconds;

@@ -29,9 +29,6 @@ namespace Android.Runtime
         readonly float _f;
 
         [FieldOffset(0)]
-        readonly double _d;
-
-        [FieldOffset(0)]
         readonly IntPtr _l;
 
         public JValue(bool value) : this((long)(value ? 1 : 0)) { }
@@ -41,8 +38,6 @@ namespace Android.Runtime
         public JValue(long value) : this() => _j = value;
 
         public JValue(float value) : this() => _f = value;
-
-        public JValue(double value) : this() => _d = value;
 
         public JValue(IntPtr value) : this() => _l = value;
 

@@ -24,9 +24,6 @@ namespace Android.Text
     public enum SpanTypes
     {
         InclusiveExclusive = 0x11,
-        InclusiveInclusive = 0x12,
-        ExclusiveExclusive = 0x21,
-        ExclusiveInclusive = 0x22,
     }
 
     public class SpannableString : Java.Lang.Object, Java.Lang.ICharSequence
@@ -37,8 +34,6 @@ namespace Android.Text
         public SpannableString(string source) => _text = source ?? "";
 
         public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags) => _spans.Add((what, start, end, flags));
-
-        public char CharAt(int index) => _text[index];
 
         public int Length() => _text.Length;
 

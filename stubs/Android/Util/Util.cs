@@ -13,10 +13,6 @@ namespace Android.Util
 
         public float Density { get; set; } = DeviceDensity;
 
-        public float ScaledDensity { get; set; } = DeviceDensity;
-
-        public int DensityDpi { get; set; } = 320;
-
         public int WidthPixels { get; set; } = 720;
 
         public int HeightPixels { get; set; } = 1280;
@@ -24,13 +20,6 @@ namespace Android.Util
 
     public interface IAttributeSet : Android.Runtime.IJavaObject
     {
-        int AttributeCount { get; }
-
-        string GetAttributeName(int index);
-
-        string GetAttributeValue(int index);
-
-        string GetAttributeValue(string namespaceUri, string name);
     }
 
     /// <summary>
@@ -43,12 +32,6 @@ namespace Android.Util
         readonly XAttribute[] _attributes;
 
         internal XmlAttributeSet(XElement element) => _attributes = element.Attributes().Where(a => !a.IsNamespaceDeclaration).ToArray();
-
-        public int AttributeCount => _attributes.Length;
-
-        public string GetAttributeName(int index) => _attributes[index].Name.LocalName;
-
-        public string GetAttributeValue(int index) => _attributes[index].Value;
 
         public string GetAttributeValue(string namespaceUri, string name) =>
             _attributes.FirstOrDefault(a => a.Name.LocalName == name && (namespaceUri == null || a.Name.NamespaceName == namespaceUri))?.Value;
@@ -64,8 +47,6 @@ namespace Android.Util
 
         public static int Info(string tag, string format, params object[] args) => Write("I", tag, string.Format(format, args));
 
-        public static int Warn(string tag, string msg) => Write("W", tag, msg);
-
         public static int Error(string tag, string msg) => Write("E", tag, msg);
 
         static int Write(string level, string tag, string msg)
@@ -78,7 +59,5 @@ namespace Android.Util
     public enum ComplexUnitType
     {
         Px = 0,
-        Dip = 1,
-        Sp = 2,
     }
 }

@@ -6,15 +6,12 @@ namespace Android.Views
         internal MotionEvent(MotionEventActions action) => ActionMasked = action;
 
         public MotionEventActions ActionMasked { get; }
-
-        public MotionEventActions Action => ActionMasked;
     }
 
     public enum MotionEventActions
     {
         Down = 0,
         Up = 1,
-        Move = 2,
         Cancel = 3,
     }
 }

@@ -11,7 +11,6 @@ namespace Android.Views
 {
     public interface IViewParent
     {
-        IViewParent Parent { get; }
     }
 
     public class View : Java.Lang.Object
@@ -120,6 +119,8 @@ namespace Android.Views
         }
 
         public event EventHandler<TouchEventArgs> Touch;
+
+        internal bool TakesTouch => Clickable || Touch != null;
 
         public static View Inflate(Context context, int resource, ViewGroup root) =>
             LayoutInflater.From(context).Inflate(resource, root);
@@ -254,7 +255,6 @@ namespace Android.Views
 
         public interface IOnKeyListener
         {
-            bool OnKey(View v, Keycode keyCode, KeyEvent e);
         }
     }
 
@@ -263,16 +263,6 @@ namespace Android.Views
         Visible = 0,
         Invisible = 4,
         Gone = 8,
-    }
-
-    public enum Keycode
-    {
-        Back = 4,
-        Enter = 66,
-    }
-
-    public class KeyEvent : Java.Lang.Object
-    {
     }
 
     public class InflateException : Exception

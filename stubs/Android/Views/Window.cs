@@ -59,22 +59,15 @@ namespace Android.Views
 
     public enum StatusBarVisibility
     {
-        Visible = 0,
-        Hidden = 1,
     }
 
     [Flags]
     public enum GravityFlags
     {
-        NoGravity = 0,
-        CenterHorizontal = 0x1,
         Left = 0x3,
-        Right = 0x5,
-        CenterVertical = 0x10,
         Center = 0x11,
         Top = 0x30,
         Bottom = 0x50,
         Start = 0x800003,
-        End = 0x800005,
     }
 }

@@ -19,10 +19,6 @@ namespace Android.Webkit
         WebChromeClient _chrome = new WebChromeClient();
         int _load;
 
-        public WebView(Context context) : base(context)
-        {
-        }
-
         public WebView(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {
         }

@@ -11,10 +11,6 @@ namespace Android.Widget
     {
         bool _refreshPosted;
 
-        protected AdapterView(Context context) : base(context)
-        {
-        }
-
         protected AdapterView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
         }
@@ -27,7 +23,7 @@ namespace Android.Widget
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
 
-        internal abstract IAdapter RawAdapter { get; }
+        internal IAdapter RawAdapter { get; private set; }
 
         public virtual void SetSelection(int position)
         {
@@ -67,10 +63,11 @@ namespace Android.Widget
             }
         }
 
-        internal void OnAdapterChanged(IAdapter oldAdapter, IAdapter newAdapter)
+        internal void SetRawAdapter(IAdapter adapter)
         {
-            BaseAdapter.Observe(oldAdapter, RequestRefresh, false);
-            BaseAdapter.Observe(newAdapter, RequestRefresh, true);
+            BaseAdapter.Observe(RawAdapter, RequestRefresh, false);
+            RawAdapter = adapter;
+            BaseAdapter.Observe(adapter, RequestRefresh, true);
             SelectedItemPosition = -1;
             RequestRefresh();
         }
@@ -109,9 +106,6 @@ namespace Android.Widget
         /// </summary>
         internal virtual void UserPickItem(int position) => PerformItemClick(GetChildAt(position), position, RawAdapter?.GetItemId(position) ?? position);
 
-        internal void RaiseItemLongClick(int position) =>
-            ItemLongClick?.Invoke(this, new ItemLongClickEventArgs(true, this, GetChildAt(position), position, position));
-
         public class ItemClickEventArgs : EventArgs
         {
             public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
@@ -133,10 +127,9 @@ namespace Android.Widget
 
         public class ItemLongClickEventArgs : ItemClickEventArgs
         {
-            public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id) : base(parent, view, position, id) =>
-                Handled = handled;
-
-            public bool Handled { get; set; }
+            public ItemLongClickEventArgs(AdapterView parent, View view, int position, long id) : base(parent, view, position, id)
+            {
+            }
         }
 
         public class ItemSelectedEventArgs : ItemClickEventArgs
@@ -149,12 +142,6 @@ namespace Android.Widget
 
     public class ListView : AdapterView
     {
-        IListAdapter _adapter;
-
-        public ListView(Context context) : base(context)
-        {
-        }
-
         public ListView(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {
         }
@@ -165,26 +152,13 @@ namespace Android.Widget
 
         public IListAdapter Adapter
         {
-            get => _adapter;
-            set
-            {
-                var old = _adapter;
-                _adapter = value;
-                OnAdapterChanged(old, value);
-            }
+            get => (IListAdapter)RawAdapter;
+            set => SetRawAdapter(value);
         }
-
-        internal override IAdapter RawAdapter => _adapter;
     }
 
     public class Spinner : AdapterView
     {
-        ISpinnerAdapter _adapter;
-
-        public Spinner(Context context) : base(context)
-        {
-        }
-
         public Spinner(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {
         }
@@ -195,23 +169,16 @@ namespace Android.Widget
 
         public ISpinnerAdapter Adapter
         {
-            get => _adapter;
-            set
-            {
-                var old = _adapter;
-                _adapter = value;
-                OnAdapterChanged(old, value);
-            }
+            get => (ISpinnerAdapter)RawAdapter;
+            set => SetRawAdapter(value);
         }
-
-        internal override IAdapter RawAdapter => _adapter;
 
         /// <summary>
         /// Shows the selected item; a spinner whose adapter has items selects the first one, as on Android.
         /// </summary>
         internal override void Refresh()
         {
-            if (SelectedItemPosition < 0 && _adapter != null && _adapter.Count > 0)
+            if (SelectedItemPosition < 0 && RawAdapter != null && RawAdapter.Count > 0)
             {
                 SetSelection(0);
                 return;

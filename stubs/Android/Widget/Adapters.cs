@@ -12,8 +12,6 @@ namespace Android.Widget
 
         long GetItemId(int position);
 
-        int GetItemViewType(int position);
-
         View GetView(int position, View convertView, ViewGroup parent);
     }
 
@@ -23,7 +21,6 @@ namespace Android.Widget
 
     public interface ISpinnerAdapter : IAdapter
     {
-        View GetDropDownView(int position, View convertView, ViewGroup parent);
     }
 
     public interface IFilterable
@@ -43,8 +40,6 @@ namespace Android.Widget
         public abstract Java.Lang.Object GetItem(int position);
 
         public abstract long GetItemId(int position);
-
-        public virtual int GetItemViewType(int position) => 0;
 
         public abstract View GetView(int position, View convertView, ViewGroup parent);
 
@@ -91,8 +86,6 @@ namespace Android.Widget
         public virtual Java.Lang.ICharSequence ConvertResultToStringFormatted(Java.Lang.Object resultValue) =>
             resultValue == null ? new Java.Lang.String("") : new Java.Lang.String(resultValue.ToString());
 
-        public void InvokeFilter(Java.Lang.ICharSequence constraint) => InvokeFilter(constraint, null);
-
         internal void InvokeFilter(Java.Lang.ICharSequence constraint, Action<int> onComplete)
         {
             System.Threading.Tasks.Task.Run(() =>
@@ -114,13 +107,9 @@ namespace Android.Widget
             });
         }
 
-        public void InvokeFilter(string constraint) => InvokeFilter(constraint == null ? null : new Java.Lang.String(constraint));
-
         public class FilterResults : Java.Lang.Object
         {
             public int Count { get; set; }
-
-            public Java.Lang.Object Values { get; set; }
         }
     }
 }

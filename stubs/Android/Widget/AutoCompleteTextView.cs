@@ -11,10 +11,6 @@ namespace Android.Widget
         IListAdapter _adapter;
         bool _completing;
 
-        public AutoCompleteTextView(Context context) : base(context)
-        {
-        }
-
         public AutoCompleteTextView(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {
         }
@@ -38,8 +34,6 @@ namespace Android.Widget
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
 
         public virtual bool EnoughToFilter() => Text.Length >= Threshold;
-
-        public void ShowDropDown() => IsPopupShowing = true;
 
         public void DismissDropDown() => IsPopupShowing = false;
 

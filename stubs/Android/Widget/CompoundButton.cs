@@ -10,8 +10,6 @@ namespace Android.Widget
     public interface ICheckable
     {
         bool Checked { get; set; }
-
-        void Toggle();
     }
 
     public class CompoundButton : Button, ICheckable
@@ -97,10 +95,6 @@ namespace Android.Widget
 
     public class RadioButton : CompoundButton
     {
-        public RadioButton(Context context) : base(context)
-        {
-        }
-
         public RadioButton(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {
         }
@@ -118,25 +112,8 @@ namespace Android.Widget
         }
     }
 
-    public class Switch : CompoundButton
-    {
-        public Switch(Context context) : base(context)
-        {
-        }
-
-        public Switch(Context context, IAttributeSet attrs) : this(context, attrs, 0)
-        {
-        }
-
-        public Switch(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-    }
-
     public class RadioGroup : LinearLayout
     {
-        public RadioGroup(Context context) : base(context) => Orientation = Orientation.Vertical;
-
         public RadioGroup(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {
         }
@@ -152,28 +129,6 @@ namespace Android.Widget
         public int CheckedRadioButtonId { get; private set; } = NoId;
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-        public void Check(int id)
-        {
-            if (id == NoId)
-            {
-                ClearCheck();
-                return;
-            }
-            if (FindViewById(id) is RadioButton button)
-            {
-                button.Checked = true;
-            }
-        }
-
-        public void ClearCheck()
-        {
-            if (FindViewById(CheckedRadioButtonId) is RadioButton button)
-            {
-                button.Checked = false;
-            }
-            SetCheckedId(NoId);
-        }
 
         internal override void OnChildAdded(View child)
         {

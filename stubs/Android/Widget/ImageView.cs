@@ -47,8 +47,6 @@ namespace Android.Widget
 
         public virtual void SetImageDrawable(Drawable drawable) => Image = drawable == null ? null : drawable.Source ?? "drawable";
 
-        public virtual void SetImageBitmap(Bitmap bitmap) => Image = bitmap == null ? null : "bitmap";
-
         public void SetColorFilter(Color color) => ColorFilter = color;
 
         public void SetScaleType(ScaleType scaleType) => _scaleType = scaleType;
@@ -89,8 +87,6 @@ namespace Android.Widget
 
     public class ImageButton : ImageView
     {
-        public ImageButton(Context context) : base(context) => Clickable = true;
-
         public ImageButton(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {
         }

@@ -54,11 +54,7 @@ namespace Android.Widget
             {
             }
 
-            public LayoutParams(int width, int height, float weight) : base(width, height) => Weight = weight;
-
             public float Weight { get; set; }
-
-            public GravityFlags Gravity { get; set; }
         }
     }
 
@@ -94,8 +90,6 @@ namespace Android.Widget
             public LayoutParams(int width, int height) : base(width, height)
             {
             }
-
-            public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height) => Gravity = gravity;
 
             public GravityFlags Gravity { get; set; }
         }

@@ -11,10 +11,6 @@ namespace Android.Widget
         DateTime _date = DateTime.Today;
         long _minDate = long.MinValue, _maxDate = long.MaxValue;
 
-        public DatePicker(Context context) : base(context)
-        {
-        }
-
         public DatePicker(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {
         }
@@ -58,8 +54,6 @@ namespace Android.Widget
             }
         }
 
-        public void UpdateDate(int year, int month, int dayOfMonth) => DateTime = new DateTime(year, month + 1, dayOfMonth);
-
         DateTime Clamp(DateTime date)
         {
             var millis = (long)(date - DateTime.UnixEpoch).TotalMilliseconds;
@@ -76,10 +70,6 @@ namespace Android.Widget
     {
         int _hour = DateTime.Now.Hour, _minute = DateTime.Now.Minute;
         IOnTimeChangedListener _listener;
-
-        public TimePicker(Context context) : base(context)
-        {
-        }
 
         public TimePicker(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {

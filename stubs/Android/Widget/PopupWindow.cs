@@ -1,6 +1,5 @@
 // Stand-in of android.widget.PopupWindow: a window above the activity holding a content view.
 using System;
-using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Views;
 
@@ -11,10 +10,6 @@ namespace Android.Widget
         Device.WindowRecord _window;
 
         public PopupWindow()
-        {
-        }
-
-        public PopupWindow(Context context)
         {
         }
 
@@ -44,8 +39,6 @@ namespace Android.Widget
         public event EventHandler DismissEvent;
 
         public void SetBackgroundDrawable(Drawable background) => BackgroundDrawable = background;
-
-        public void ShowAsDropDown(View anchor) => Show(anchor);
 
         public void ShowAsDropDown(View anchor, int xoff, int yoff) => Show(anchor);
 

@@ -31,10 +31,6 @@ namespace Android.Widget
     {
         float _rating;
 
-        public RatingBar(Context context) : base(context)
-        {
-        }
-
         public RatingBar(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {
         }

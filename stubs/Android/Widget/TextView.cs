@@ -90,8 +90,7 @@ namespace Android.Widget
 
         public void SetTextColor(ColorStateList colors) => CurrentTextColor = colors.DefaultColor;
 
-        public void SetTextSize(ComplexUnitType unit, float size) =>
-            TextSize = unit == ComplexUnitType.Px ? size : size * Resources.System.DisplayMetrics.ScaledDensity;
+        public void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
 
         public void SetLines(int lines) => Lines = lines;
 
@@ -131,18 +130,12 @@ namespace Android.Widget
             {
             }
 
-            public static BufferType Normal { get; } = new BufferType();
-
             public static BufferType Spannable { get; } = new BufferType();
-
-            public static BufferType Editable { get; } = new BufferType();
         }
     }
 
     public class EditText : TextView
     {
-        public EditText(Context context) : base(context) => Focusable = FocusableInTouchMode = true;
-
         public EditText(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {
         }

@@ -15,9 +15,6 @@ namespace Xamarin.Facebook
 
     public class FacebookException : Exception
     {
-        public FacebookException(string message) : base(message)
-        {
-        }
     }
 
     public interface IFacebookCallback

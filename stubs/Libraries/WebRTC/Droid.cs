@@ -72,9 +72,9 @@ namespace WebRTC.Droid
     /// </summary>
     public class AppRTCAudioManager
     {
-        public enum AudioDevice { SPEAKER_PHONE, WIRED_HEADSET, EARPIECE, BLUETOOTH, NONE }
+        public enum AudioDevice { SPEAKER_PHONE, EARPIECE, NONE }
 
-        public enum SpeakerPhone { Auto, True, False }
+        public enum SpeakerPhone { Auto, False }
 
         public interface ICallback
         {

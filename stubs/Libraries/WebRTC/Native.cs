@@ -297,7 +297,7 @@ namespace Xamarin.WebRTC.Droid
 
     public static class RendererCommon
     {
-        public enum ScalingType { ScaleAspectFit, ScaleAspectFill, ScaleAspectBalanced }
+        public enum ScalingType { ScaleAspectFit }
 
         public interface IRendererEvents
         {

@@ -1,11 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Reactive.Linq;
-using Android.Support.V7.Widget;
-using Android.Views;
-using Bss.Droid.Cheeseknife;
-using Bss.Droid.Widgets;
 using HouseProject.Core.Extensions;
 using HouseProject.Core.Models;
 using HouseProject.Core.ViewModels.Documents;
@@ -14,50 +7,23 @@ using HouseProject.Droid.Views;
 namespace HouseProject.Droid.Adapters
 {
     /// <summary>
-    /// Document rows laid out like the list header (issue date, expiry date, reminder; then the
-    /// description). Taps are reported through WhenClick.
+    /// Document rows: issue date, expiry date, reminder; then the description.
     /// </summary>
-    public class RVDocumentsAdapter : RVBaseAdapter<DocumentDetailViewModel, RVDocumentsAdapter.ViewHolder>
+    public class RVDocumentsAdapter : RVSearchListAdapter<DocumentDetailViewModel>
     {
-        public IObservable<ItemClickEventArgs> WhenClick { get; private set; }
-
-        public RVDocumentsAdapter(IList<DocumentDetailViewModel> dataSource) : base(dataSource.ToList())
+        public RVDocumentsAdapter(IList<DocumentDetailViewModel> dataSource) : base(dataSource)
         {
-            WhenClick = Observable.FromEventPattern<ItemClickEventArgs>(e => ItemClick += e, e => ItemClick -= e)
-                                  .Select(e => e.EventArgs);
         }
 
-        public override ViewHolder CreateHolder(ViewGroup parent, int viewType)
+        protected override void Bind(ItemSearchView view, DocumentDetailViewModel item)
         {
-            var v = LayoutInflater.FromContext(parent.Context).Inflate(Resource.Layout.item_search_list, parent, false);
-            return new ViewHolder(v);
-        }
-
-        public override void OnBindViewHolder(ViewHolder holder, int position)
-        {
-            holder.Bind(DataSource[position]);
-        }
-
-        public class ViewHolder : RecyclerView.ViewHolder
-        {
-            [InjectView(Resource.Id.item_search_view)]
-            ItemSearchView InfoItem { get; set; }
-
-            public ViewHolder(View view) : base(view)
-            {
-                Cheeseknife.Inject(this, view);
-                InfoItem.TypeModule = TypeModule.DocumentsList;
-            }
-
-            public void Bind(DocumentDetailViewModel item)
-            {
-                InfoItem.TextFirstTop = item.IssueDate.AppDateToString();
-                InfoItem.TextSecondTop = item.ExpirationDate.AppDateToString();
-                InfoItem.TextThirdTop = item.Reminder.GetTextFromBool();
-                InfoItem.TextFirstBottom = "";
-                InfoItem.TextSecondBottom = item.Description;
-                InfoItem.TextThirdBottom = "";
-            }
+            view.TypeModule = TypeModule.DocumentsList;
+            view.TextFirstTop = item.IssueDate.AppDateToString();
+            view.TextSecondTop = item.ExpirationDate.AppDateToString();
+            view.TextThirdTop = item.Reminder.GetTextFromBool();
+            view.TextFirstBottom = "";
+            view.TextSecondBottom = item.Description;
+            view.TextThirdBottom = "";
         }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in of Android's package manager: the package's facts come from the app's AndroidManifest.xml.
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 
@@ -55,15 +54,12 @@ namespace Android.Content.PM
 
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
         Portrait = 1,
     }
 
     [System.Flags]
     public enum ConfigChanges
     {
-        KeyboardHidden = 0x20,
         Orientation = 0x80,
         ScreenSize = 0x400,
     }

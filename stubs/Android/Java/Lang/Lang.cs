@@ -3,10 +3,6 @@ namespace Java.Lang
 {
     public interface ICharSequence
     {
-        char CharAt(int index);
-
-        int Length();
-
         string ToString();
     }
 
@@ -20,10 +16,6 @@ namespace Java.Lang
         readonly string _value;
 
         public String(string value) => _value = value ?? "";
-
-        public char CharAt(int index) => _value[index];
-
-        public int Length() => _value.Length;
 
         public override string ToString() => _value;
 

@@ -62,8 +62,6 @@ namespace Java.Lang
 
         public static implicit operator Object(string value) => value == null ? null : new String(value);
 
-        public static explicit operator string(Object value) => value?.ToString();
-
         public static implicit operator Object(Object[] value) => value == null ? null : new ObjectArray(value);
     }
 

@@ -1,6 +1,5 @@
 // Stand-in of the framework's reactive view events: clicks, touches, text and check changes.
 using System;
-using System.Reactive;
 using System.Reactive.Linq;
 using Android.Text;
 using Android.Views;

@@ -117,16 +117,6 @@ namespace Android.Support.V4.App
 
         public Android.App.Dialog Dialog { get; private set; }
 
-        public bool Cancelable
-        {
-            get => _cancelable;
-            set
-            {
-                _cancelable = value;
-                Dialog?.SetCancelable(value);
-            }
-        }
-
         public virtual Android.App.Dialog OnCreateDialog(Bundle savedInstanceState) => new Android.App.Dialog(Activity);
 
         public virtual void Show(FragmentManager manager, string tag)
@@ -142,10 +132,6 @@ namespace Android.Support.V4.App
         }
 
         public virtual void OnDismiss(IDialogInterface dialog) => DismissInternal();
-
-        void IDialogInterface.Cancel() => Dialog?.Cancel();
-
-        void IDialogInterface.Dismiss() => Dismiss();
 
         void DismissInternal()
         {

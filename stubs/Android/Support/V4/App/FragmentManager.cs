@@ -6,8 +6,6 @@ using Android.Views;
 
 namespace Android.Support.V4.App
 {
-    using View = Android.Views.View;
-
     public class FragmentManager : Java.Lang.Object
     {
         readonly FragmentActivity _activity;
@@ -173,7 +171,5 @@ namespace Android.Support.V4.App
         }
 
         public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object) => _manager.Remove((Fragment)@object);
-
-        public override bool IsViewFromObject(View view, Java.Lang.Object @object) => ((Fragment)@object).View == view;
     }
 }

@@ -21,8 +21,6 @@ namespace Android.Support.V4.View
         public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object) =>
             throw new NotSupportedException("Required method destroyItem was not overridden");
 
-        public abstract bool IsViewFromObject(View view, Java.Lang.Object @object);
-
         public virtual void StartUpdate(ViewGroup container)
         {
         }
@@ -30,8 +28,6 @@ namespace Android.Support.V4.View
         public virtual void FinishUpdate(ViewGroup container)
         {
         }
-
-        public void NotifyDataSetChanged() => DataSetChanged?.Invoke();
     }
 
     public class ViewPager : ViewGroup
@@ -41,10 +37,6 @@ namespace Android.Support.V4.View
         IPageTransformer _transformer;
         int _currentItem;
         bool _posted;
-
-        public ViewPager(Context context) : base(context)
-        {
-        }
 
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs)
         {

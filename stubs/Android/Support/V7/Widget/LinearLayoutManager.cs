@@ -22,8 +22,6 @@ namespace Android.Support.V7.Widget
 
         public bool ReverseLayout { get; set; }
 
-        public int FindFirstVisibleItemPosition() => ChildCount > 0 ? 0 : -1;
-
         public int FindLastVisibleItemPosition() => ChildCount - 1;
     }
 

@@ -32,8 +32,6 @@ namespace Android.Support.V7.Widget
 
         public bool HasFixedSize { get; set; }
 
-        internal IReadOnlyList<ItemDecoration> ItemDecorations => _decorations;
-
         public void SetAdapter(Adapter adapter)
         {
             _adapter?.Views.Remove(this);
@@ -61,8 +59,6 @@ namespace Android.Support.V7.Widget
         public void AddItemDecoration(ItemDecoration decor) => _decorations.Add(decor);
 
         public void AddOnScrollListener(OnScrollListener listener) => _scrollListeners.Add(listener);
-
-        public void RemoveOnScrollListener(OnScrollListener listener) => _scrollListeners.Remove(listener);
 
         /// <summary>
         /// Schedules a layout pass: position -1 rebinds every item, another position rebinds that item only.
@@ -154,8 +150,6 @@ namespace Android.Support.V7.Widget
 
             public virtual int GetItemViewType(int position) => 0;
 
-            public virtual long GetItemId(int position) => -1;
-
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
 
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
@@ -164,17 +158,11 @@ namespace Android.Support.V7.Widget
 
             public void NotifyItemChanged(int position) => Notify(position);
 
-            public void NotifyItemRangeChanged(int positionStart, int itemCount) => Notify(-1);
-
             public void NotifyItemInserted(int position) => Notify(-1);
 
             public void NotifyItemRangeInserted(int positionStart, int itemCount) => Notify(-1);
 
             public void NotifyItemRemoved(int position) => Notify(-1);
-
-            public void NotifyItemRangeRemoved(int positionStart, int itemCount) => Notify(-1);
-
-            public void NotifyItemMoved(int fromPosition, int toPosition) => Notify(-1);
 
             void Notify(int position) => Views.ForEach(view => view.RequestLayoutPass(position));
         }
@@ -186,8 +174,6 @@ namespace Android.Support.V7.Widget
             public View ItemView { get; }
 
             public int AdapterPosition => Position;
-
-            public int LayoutPosition => Position;
 
             public int ItemViewType { get; internal set; }
 
@@ -201,8 +187,6 @@ namespace Android.Support.V7.Widget
             public int ItemCount => RecyclerView?.GetAdapter()?.ItemCount ?? 0;
 
             public int ChildCount => RecyclerView?.ChildCount ?? 0;
-
-            public View GetChildAt(int index) => RecyclerView?.GetChildAt(index);
         }
 
         public abstract class ItemDecoration : Java.Lang.Object
@@ -212,10 +196,6 @@ namespace Android.Support.V7.Widget
         public abstract class OnScrollListener : Java.Lang.Object
         {
             public virtual void OnScrolled(RecyclerView recyclerView, int dx, int dy)
-            {
-            }
-
-            public virtual void OnScrollStateChanged(RecyclerView recyclerView, int newState)
             {
             }
         }

@@ -1,8 +1,6 @@
 // Stand-in of the framework's view helpers: sizes, fonts, html and underlined text, colours, visibility, lookups.
 using System.Net;
 using System.Text.RegularExpressions;
-using Android.Content;
-using Android.Content.Res;
 using Android.Graphics;
 using Android.Text;
 using Android.Text.Style;
@@ -14,12 +12,6 @@ namespace Bss.Droid.Extensions
 {
     public static class ViewExtensions
     {
-        /// <summary>
-        /// Device-independent pixels to screen pixels of the context's display (the device's without one).
-        /// </summary>
-        public static int DpToPixel(this int dp, Context context = null) =>
-            (int)(dp * (context?.Resources ?? Resources.System).DisplayMetrics.Density + 0.5f);
-
         /// <summary>
         /// The typeface added to FontManager for the font type; a type never added keeps the current one.
         /// </summary>

@@ -13,15 +13,7 @@ namespace Bss.Droid.Widgets
     {
         readonly SerialDisposable _pending = new SerialDisposable();
 
-        public DelayAutoCompleteTextView(Context context) : base(context)
-        {
-        }
-
         public DelayAutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public DelayAutoCompleteTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
         }
 

@@ -1,8 +1,6 @@
 // Stand-in of the framework's LinearLayout that tells bindings when one of its properties changes.
-using System;
 using System.ComponentModel;
 using Android.Content;
-using Android.Runtime;
 using Android.Util;
 using Android.Widget;
 
