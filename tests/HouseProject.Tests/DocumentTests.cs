@@ -73,6 +73,8 @@ namespace HouseProject.Tests
             Assert.DoesNotContain("\"Passaporto\"", PickDate("et_second_date", "2027-02-01"));
 
             PickDate("et_second_date", "2027-12-31");
+            Assert.DoesNotContain("\"Passaporto\"", PickDate("et_first_date", "2027-03-02"));
+            Assert.Contains("\"Passaporto\"", PickDate("et_first_date", "2027-03-01"));
             Assert.Contains("\"30\"", Phone.Item("rv_list", 0));
             Phone.Type("descriptionEdt", "Passaporto di Ada");
             Assert.Contains("\"Passaporto di Ada\"", Phone.Tap("sendBtn"));

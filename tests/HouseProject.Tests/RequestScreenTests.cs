@@ -89,7 +89,12 @@ namespace HouseProject.Tests
         {
             Phone.Tap("btn_emergency");
             Assert.Contains("\"Registrati e invia\"", Phone.Tap("S1C2_L"));
+            Assert.Contains("toast: \"Campo obbligatorio\"", Phone.Tap("emergency_picklist_send_btn"));
             Choose(1, 0);
+            Phone.Type("emergency_picklist_note", "Presa bruciata");
+            var photo = Path.GetTempFileName();
+            var bytes = Photo(photo, 5);
+            Phone.Tap("emergency_send_foto_btn");
             Assert.Contains("Per richiedere un intervento registrati in pochi secondi", Phone.Tap("emergency_picklist_send_btn"));
             Phone.Tap("btn_left");
             Assert.Contains("toast: \"Inserisci nome e cognome\"", Phone.Tap("registration_register"));
@@ -102,7 +107,8 @@ namespace HouseProject.Tests
             var guest = Server.Store.Users.Single(u => u.user_name == "Gino Ospite");
             Assert.Equal(("guest", "Via Po 3", "10124", "Torino", "3209876543"), (guest.user_type, guest.user_address, guest.user_cap, guest.user_city, guest.user_mobile));
             var sos = Assert.Single(Server.Store.Estimates, e => e.UserId == guest.user_id);
-            Assert.Equal(("emergent", 6, 61), (sos.Type, sos.Service, sos.Options.Single()));
+            Assert.Equal(("emergent", 6, 61, "Presa bruciata"), (sos.Type, sos.Service, sos.Options.Single(), sos.Note));
+            Assert.Equal(bytes, Server.Store.Files[Assert.Single(sos.Images)]);
             Assert.StartsWith("activity: HomeActivity", Phone.Tap("btn_left"));
 
             var user = await Server.SignInAsync("Rita Soccorso");
@@ -112,8 +118,7 @@ namespace HouseProject.Tests
             Assert.Contains("toast: \"Campo obbligatorio\"", Phone.Tap("emergency_picklist_send_btn"));
             Choose(1, 1);
             Phone.Type("emergency_picklist_note", "Tubo rotto in cucina");
-            var photo = Path.GetTempFileName();
-            var bytes = Photo(photo, 7);
+            bytes = Photo(photo, 7);
             Phone.Tap("emergency_send_foto_btn");
             Assert.Contains("\"Richiesta inviata\"", Phone.Tap("emergency_picklist_send_btn"));
             File.Delete(photo);

@@ -134,7 +134,7 @@ namespace HouseProject.Core.ViewModels.Documents
             {
                 if (dateStart.HasValue)
                 {
-                    if (dateStart.Value <= i.ExpirationDate.Date && dateFinish.HasValue)
+                    if (dateStart.Value.Date <= i.ExpirationDate.Date && dateFinish.HasValue)
                     {
                         if (dateFinish.Value >= i.ExpirationDate.Date)
                         {

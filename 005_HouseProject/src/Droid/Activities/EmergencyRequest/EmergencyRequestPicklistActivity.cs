@@ -293,6 +293,14 @@ namespace HouseProject.Droid.Activities.EmergencyRequest
 
         private void Next_Click()
         {
+            if (!CheckField())
+            {
+                Toast.MakeText(this, Screens.TGeneral.RequiredField, ToastLength.Short).Show();
+                return;
+            }
+            ViewModel.Note = MaintenanceNote.Text;
+            ViewModel.ImgList = _adapter.Items.Select(i => i.Url).ToList();
+
             if (UserViewModel.UserIsLogged)
             {
                 Send();
@@ -313,15 +321,6 @@ namespace HouseProject.Droid.Activities.EmergencyRequest
 
         private void Send()
         {
-            if (!CheckField())
-            {
-                Toast.MakeText(this, Screens.TGeneral.RequiredField, ToastLength.Short).Show();
-                return;
-            }
-            var images = _adapter.Items.Select(i => i.Url).ToList();
-            ViewModel.Note = MaintenanceNote.Text;
-            ViewModel.ImgList = images;
-
             // An empty ProfessionistId in the result means no professional was assigned, so the
             // user is told and sent to their requests instead of seeing the normal result dialog.
             ViewModel.SendWithLogin(obj =>
