@@ -854,11 +854,11 @@ namespace Com.Github.Evdalix.Pdfviewer
 			/// The connector string is empty because this static method cannot be overridden, so no
 			/// managed callback is registered.
 			/// </summary>
-			[global::Android.Runtime.Register ("valueOf", "(Ljava/lang/String;)Ljava/lang/Enum;", "")]
+			[global::Android.Runtime.Register ("valueOf", "(Ljava/lang/String;)Lcom/github/evdalix/pdfviewer/PDFView$ScrollDir;", "")]
 			public static unsafe global::Java.Lang.Enum ValueOf (string name)
 			{
 				if (id_valueOf_Ljava_lang_String_ == IntPtr.Zero)
-					id_valueOf_Ljava_lang_String_ = JNIEnv.GetStaticMethodID (class_ref, "valueOf", "(Ljava/lang/String;)Ljava/lang/Enum;");
+					id_valueOf_Ljava_lang_String_ = JNIEnv.GetStaticMethodID (class_ref, "valueOf", "(Ljava/lang/String;)Lcom/github/evdalix/pdfviewer/PDFView$ScrollDir;");
 				// The local reference for the name is released in the finally block even if
 				// valueOf throws for an unknown name.
 				IntPtr native_name = JNIEnv.NewString (name);
