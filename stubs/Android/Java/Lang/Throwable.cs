@@ -47,11 +47,6 @@ namespace Java.Lang
         protected virtual void Dispose(bool disposing)
         {
         }
-
-        /// <summary>
-        /// The same Java object seen as a Java.Lang.Object, as bindings cast it.
-        /// </summary>
-        public static explicit operator Object(Throwable value) => value == null ? null : new Object(value.Handle, JniHandleOwnership.DoNotTransfer);
     }
 
     public class Exception : Throwable
