@@ -63,7 +63,7 @@ namespace Dradetix.Core.Extensions
             {
                 binaryFormatter.Serialize(memoryStream, instance);
                 memoryStream.Position = 0;
-                return (System.Collections.Generic.IList<T>)binaryFormatter.Deserialize(memoryStream);
+                return (System.Collections.Generic.IEnumerable<T>)binaryFormatter.Deserialize(memoryStream);
             }
         }
 
