@@ -158,16 +158,16 @@ namespace Dradetix.Core.Extensions
             return This.SelectMany(resp => {
                                        return resp.IsValid()
                                                   ? Observable.Return(resp.data)
-                                                  : Observable.OnErrorResumeNext(
-                                                      Observable.Throw<T>(resp.CreateException<T>()));
+                                                  : Observable.Throw<T>(
+                                                      resp.CreateException<T>());
                                    });
         }
 
         public static IObservable<bool> ParseResp(this IObservable<ResponseDto> This)
         {
             return This.SelectMany(resp => {
-                                       return resp.IsValid() ? Observable.Return(true) : Observable.OnErrorResumeNext(
-                                           Observable.Throw<bool>(resp.CreateException()));
+                                       return resp.IsValid() ? Observable.Return(true) : Observable.Throw<bool>(
+                                           resp.CreateException());
                                    });
         }
     }
