@@ -15,14 +15,14 @@ namespace Dradetix.Core.Extensions
         public static bool IsValid<T>(this ResponseDto<T> dto)
         {
             if (dto == null || !string.IsNullOrEmpty(dto.error))
-                return dto?.exception != null;
+                return false;
             return true;
         }
 
         public static bool IsValid(this ResponseDto dto)
         {
             if (dto == null || !string.IsNullOrEmpty(dto.error))
-                return dto?.exception != null;
+                return false;
             return true;
         }
 
