@@ -37,7 +37,12 @@ namespace Dradetix.Core.Services
         {
             var key = string.Format(AddressKeyFormated, val);
             var obs = _service.GetRegionAsync(val)
-                .SetForApi()
+                .SetForApi();
+
+
+            // A cached answer younger than a day is returned without a network call; otherwise obs
+            // is fetched and stored with a one-day expiry.
+            return BlobCache.LocalMachine.GetOrFetchObject(key, () => obs, DateTimeOffset.Now.AddDays(1))
                 .Do(resp =>
                 {
                     // An empty or null answer invalidates its cache entry so an empty result is
@@ -45,11 +50,6 @@ namespace Dradetix.Core.Services
                     if (resp == null || resp.Length == 0)
                         BlobCache.LocalMachine.Invalidate(key).Subscribe();
                 });
-
-
-            // A cached answer younger than a day is returned without a network call; otherwise obs
-            // is fetched and stored with a one-day expiry.
-            return BlobCache.LocalMachine.GetOrFetchObject(key, () => obs, DateTimeOffset.Now.AddDays(1));
 
         }
 
