@@ -58,7 +58,9 @@ namespace Dradetix.Core.ViewModels.ClientAddress
                 vm => vm.Address,
                 vm => vm.OnSave,
                 vm => vm.AddressType,
-                (name, zip, addressStr, onSave, addressType) =>
+                vm => vm.City,
+                vm => vm.Province,
+                (name, zip, addressStr, onSave, addressType, city, province) =>
                 {
                     if (onSave == null) return false;
                     if (string.IsNullOrEmpty(name) ||
@@ -66,8 +68,8 @@ namespace Dradetix.Core.ViewModels.ClientAddress
                         string.IsNullOrEmpty(addressStr))
                         return false;
 
-                    // City and Province are not observed here, so changing only them does not
-                    // re-evaluate this check until another watched value changes.
+                    // City and Province are observed too, so changing only them re-evaluates
+                    // this check.
                     if (AreTheSame(_currentModel)) return false;
                     return true;
                 }
