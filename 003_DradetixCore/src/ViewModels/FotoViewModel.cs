@@ -128,7 +128,8 @@ namespace Dradetix.Core.ViewModels
         {
             var foto = new FotoViewModel(url, DeleteCommand)
             {
-                ClickCommand = GalleryCommand
+                ClickCommand = GalleryCommand,
+                IsReadOnly = !Editable
             };
 
             Items.Add(foto);
