@@ -17,10 +17,11 @@ namespace HouseProjectProfessional.Droid.Extensions
                 return drawable1.Bitmap;
             }
 
-            // Other drawables are rendered onto a new ARGB bitmap at their intrinsic size.
+            // Other drawables are rendered onto a new ARGB bitmap at their intrinsic size, or at
+            // 1 pixel in a dimension where no intrinsic size is set.
             var bitmap = Graphics.Bitmap.CreateBitmap(
-                                    drawable.IntrinsicWidth,
-                                    drawable.IntrinsicHeight, 
+                                    System.Math.Max(1, drawable.IntrinsicWidth),
+                                    System.Math.Max(1, drawable.IntrinsicHeight), 
                                     Graphics.Bitmap.Config.Argb8888);
             var canvas = new Graphics.Canvas(bitmap);
             // Without bounds the drawable would draw nothing, so it is stretched to fill the whole
