@@ -192,7 +192,7 @@ namespace HouseProject.Tests
             Phone.Type("registerMobileEdit", "3331234567");
             Phone.Type("passwordEdit", "segreta1");
             Assert.Contains(TUser.InvalidPass, Phone.Tap("registerBtn2"));
-            Phone.Type("passwordEdit", "Segreta!2");
+            Phone.Type("passwordEdit", "Segreta_2");
             var refused = Phone.Tap("registerBtn2");
             Assert.Contains(TUser.PassDidntMatch, refused);
             Assert.StartsWith("activity: RegisterActivity", refused);

@@ -230,7 +230,7 @@ namespace HouseProject.Core.Extensions
         public static bool IsValidPassword(this string str)
         {
 
-            return Regex.IsMatch(str, @"^(?=.*[A-Z])(?=.*\W|_).{8,}");
+            return Regex.IsMatch(str, @"^(?=.*[A-Z])(?=.*[\W_]).{8,}");
         }
 
         /// <summary>
