@@ -9,7 +9,7 @@ namespace HouseProject.Tests
 {
     /// <summary>
     /// "My requests": the list filtered by service name and by appointment dates; a request without
-    /// an appointment is kept by a date-only filter and dropped when a name is searched too.
+    /// an appointment is dropped by any date bound.
     /// </summary>
     public class RequestFilterTests
     {
@@ -25,8 +25,8 @@ namespace HouseProject.Tests
 
         [Theory]
         [InlineData("IDRA", null, null, "1,3")]
-        [InlineData("", "2021-03-10", "2021-03-10", "1,3")]
-        [InlineData("", "2021-03-11", null, "2,3")]
+        [InlineData("", "2021-03-10", "2021-03-10", "1")]
+        [InlineData("", "2021-03-11", null, "2")]
         [InlineData("idraulico", null, "2021-03-15", "1")]
         [InlineData("elettricista", "2021-03-01", null, "2")]
         [InlineData("", null, null, "1,2,3")]

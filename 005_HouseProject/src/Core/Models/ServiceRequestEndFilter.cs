@@ -122,10 +122,11 @@ namespace HouseProject.Core.Models
         {
             var isValid = false;
 
-            // With no text, every item passes this stage and only the date checks below apply.
+            // With no text, every item passes this stage unless a date bound is set and the item
+            // has no appointment date; only the date checks below apply.
             if (string.IsNullOrEmpty(_text))
             {
-                isValid = true;
+                isValid = (!_startDate.HasValue && !_endDate.HasValue) || item.DateAppointment.HasValue;
             }
             else if (!string.IsNullOrEmpty(item.ServiceName))
             {
