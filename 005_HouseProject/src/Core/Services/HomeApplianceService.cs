@@ -86,11 +86,11 @@ namespace HouseProject.Core.Services
             {
                 var job = _restClient.ExecuteAsync<ResponseDto>(request, (resp) =>
                 {
-                    // The request is treated as failed if IsSuccessful is false; ErrorException is
-                    // what gets passed to OnError.
+                    // The request is treated as failed if IsSuccessful is false; ErrorException, or an
+                    // exception naming the status code when there is none, is passed to OnError.
                     if (!resp.IsSuccessful())
                     {
-                        observer.OnError(resp.ErrorException);
+                        observer.OnError(resp.ErrorException ?? new Exception("Request failed with status " + resp.StatusCode));
                         return;
                     }
 
@@ -142,7 +142,7 @@ namespace HouseProject.Core.Services
                 {
                     if (!resp.IsSuccessful())
                     {
-                        observer.OnError(resp.ErrorException);
+                        observer.OnError(resp.ErrorException ?? new Exception("Request failed with status " + resp.StatusCode));
                         return;
                     }
 
