@@ -11,7 +11,7 @@ using System.Reactive.Linq;
 namespace HouseProject.Core.Utils
 {
     /// <summary>
-    /// Loads a list from a source, turns it into items and signals each refresh through one shared
+    /// Loads a list from a source, turns it into items and signals each refresh through its own
     /// stream.
     /// </summary>
     public class ListObservableHelper<TSource, TValue>
@@ -21,7 +21,7 @@ namespace HouseProject.Core.Utils
         readonly Action<Exception> _onError;
         readonly Action _onCompletion;
         readonly Func<TSource, IList<TValue>> _createFunc;
-        readonly Subject<Unit> _subjectUpdate = new Subject<Unit>();
+        Subject<Unit> _subjectUpdate = new Subject<Unit>();
 
         public ListObservableHelper(Func<IObservable<TSource>> sourceFunc,
                                     Func<TSource, IList<TValue>> createFunc,
@@ -55,6 +55,7 @@ namespace HouseProject.Core.Utils
             }
 
             _isFirstTime = false;
+            _subjectUpdate = new Subject<Unit>();
             _sourceFunc
                 .Invoke()
                 .Subscribe(resp =>
@@ -70,8 +71,7 @@ namespace HouseProject.Core.Utils
                     }, OnError,
                     OnCompleted);
 
-            // The shared subject ends on the first error or completion, so later refreshes on the
-            // same helper can emit nothing further.
+            // Each refresh gets a fresh subject, which ends on that refresh's error or completion.
             return _subjectUpdate.AsObservable();
         }
 
