@@ -33,6 +33,11 @@ namespace HouseProject.Core.ViewModels.Agenda
                 .Subscribe(resp =>
                 {
                     InitModel(resp);
+                    if (!string.IsNullOrEmpty(resp.error))
+                    {
+                        OnError(new Exception(resp.error));
+                        return;
+                    }
                     OnUpdate(UpdateState.Success);
                 }, OnError);
         }
