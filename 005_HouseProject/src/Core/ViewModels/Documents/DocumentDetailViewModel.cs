@@ -72,7 +72,7 @@ namespace HouseProject.Core.ViewModels.Documents
             TypeDocument.GetTypeDocument().Subscribe(_ =>
             {
                 UpdateInternal();
-            });
+            }, OnError);
         }
 
         private void UpdateInternal()
@@ -80,9 +80,10 @@ namespace HouseProject.Core.ViewModels.Documents
             _service.GetDocumentDetails(IdSelect).Subscribe(resp =>
             {
                 Loading.Hide();
-                // On an invalid or empty response the error is raised, but the previous model is
-                // still used by InitModel and success is still reported.
+                // On an invalid or empty response the error is raised and the model is left as is.
                 InitResponse(resp);
+                if (!resp.IsValid() || resp.data.IsNullOrEmpty())
+                    return;
                 InitModel();
                 OnUpdate(UpdateState.Success);
             }, OnError);
