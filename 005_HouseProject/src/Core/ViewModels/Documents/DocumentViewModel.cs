@@ -200,7 +200,6 @@ namespace HouseProject.Core.ViewModels.Documents
                                 return;
                             }
 
-                            _lastResposen = resp;
                             if (!resp.IsValid())
                             {
                                 var ex = new Exception(resp.GetErrorOrGeneralError());
@@ -208,6 +207,7 @@ namespace HouseProject.Core.ViewModels.Documents
                                 obser.OnError(ex);
                                 return;
                             }
+                            _lastResposen = resp;
                             // A valid response with no data gives empty type lists instead of
                             // null.
                             var service = resp.data ?? new List<HouseProject.Core.Dto.DocumentTypeDto>();
@@ -226,7 +226,11 @@ namespace HouseProject.Core.ViewModels.Documents
                             IsInitialized = true;
                             obser.OnNext(Unit.Default);
                         },
-                        OnError);
+                        ex =>
+                        {
+                            OnError(ex);
+                            obser.OnError(ex);
+                        });
                 return booleanDisposable;
             });
         }
