@@ -225,7 +225,7 @@ namespace HouseProject.Core.ViewModels.Documents
                                 _types = resp.data.ToArray();
                             }
                     }
-                });
+                }, _ => { });
 
 
                 _api.GetBrandsAsync().Subscribe(resp =>
@@ -241,7 +241,7 @@ namespace HouseProject.Core.ViewModels.Documents
                                 _brands = resp.data.ToArray();
                             }
                     }
-                });
+                }, _ => { });
             }
         }
     }
