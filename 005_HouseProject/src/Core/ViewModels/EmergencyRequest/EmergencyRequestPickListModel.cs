@@ -185,7 +185,7 @@ namespace HouseProject.Core.ViewModels.EmergencyRequest
 
         /// <summary>
         /// Sends the body it is given instead of building one with GetBody; failures of the call
-        /// itself have no error handler here.
+        /// itself go to OnError.
         /// </summary>
         public void SendWithoutLogin(EmergencyInsertBodyDto body, System.Action<EmergencyRequestResultViewModel> callBack)
         {
@@ -210,7 +210,7 @@ namespace HouseProject.Core.ViewModels.EmergencyRequest
 
                          var m = new EmergencyRequestResultViewModel(resp.data);
                          callBack?.Invoke(m);
-                     });
+                     }, OnError);
         }
 
         public EmergencyInsertBodyDto GetBody()
