@@ -49,14 +49,14 @@ namespace HouseProject.Core.ViewModels.EmergencyRequest
         void InitS1(ResponseDto<EmergencyServicesDto> resp)
         {
             var lst = resp?.data?.list_of_services;
-            // A reply without a service list stops the chain, so ModelS2 and DeliveryTimeOptions
-            // stay unset.
-            if (lst == null)
+            // A reply without a service list and without an error stops the chain, so ModelS2 and
+            // DeliveryTimeOptions stay unset.
+            if (lst == null && string.IsNullOrEmpty(resp?.error))
                 return;
 
             // After a first load, an empty list for group "1" is ignored and the later steps are
             // not requested again.
-            if (ModelS1 != null && lst.Count == 0)
+            if (ModelS1 != null && lst?.Count == 0)
                 return;
 
             if (!string.IsNullOrEmpty(resp.error))
@@ -81,7 +81,7 @@ namespace HouseProject.Core.ViewModels.EmergencyRequest
 
         void InitS2(ResponseDto<EmergencyServicesDto> resp)
         {
-            if (ModelS2 != null && resp.data.list_of_services.Count == 0)
+            if (ModelS2 != null && resp.data?.list_of_services?.Count == 0)
                 return;
 
             if (!string.IsNullOrEmpty(resp.error))
@@ -104,9 +104,8 @@ namespace HouseProject.Core.ViewModels.EmergencyRequest
 
         void InitTime(ResponseDto<List<DeliveryTimeDto>> r)
         {
-            // An empty reply gives an empty, non-null option list and skips the error check, so an
-            // error sent with no data is not raised.
-            if (r.data.Count ==0)
+            // An empty reply without an error gives an empty, non-null option list.
+            if (string.IsNullOrEmpty(r.error) && r.data?.Count ==0)
             {
                 OnUpdate(UpdateState.Update);
                 DeliveryTimeOptions = new List<DeliveryTimeDto>();
