@@ -250,23 +250,26 @@ namespace HouseProject.Core.ViewModels.MyRequest
                     // An unchanged appointment is sent as an empty string so the server keeps its
                     // own date. date.Value throws if no date was ever set, which surfaces through
                     // OnError.
-                    string dateToServer = (_dateFromServer == date.Value) ? "" : date.Value.AppDateToServer();
-                    var request = new EstimateConfirmDto
-                    {
-                        quote_id = SelectedId.ToString(),
-                        quote_client_appointment_date = dateToServer,
-                        quote_payment_type = MapPayment[paymant],
-                        user_vat = vat
-                    };
                     bool isValid = false;
                     try
                     {
+                        string dateToServer = (_dateFromServer == date.Value) ? "" : date.Value.AppDateToServer();
+                        var request = new EstimateConfirmDto
+                        {
+                            quote_id = SelectedId.ToString(),
+                            quote_client_appointment_date = dateToServer,
+                            quote_payment_type = MapPayment[paymant],
+                            user_vat = vat
+                        };
                         Loading.Show();
                         var resp = await _service.ConfirmEstimate(request)
                                                  .ToTask();
                         isValid = InitResponse(resp);
-                        await dialog.DimissAsync(true);
-                        Navigation.GoBack();
+                        if (isValid)
+                        {
+                            await dialog.DimissAsync(true);
+                            Navigation.GoBack();
+                        }
                     }
                     catch(Exception ex)
                     {
