@@ -65,6 +65,12 @@ namespace HouseProject.Core.ViewModels.Offers
             _service.GetOfferDetails(IdSelected).Subscribe((resp) =>
             {
                 ResponseModel(resp);
+                if (model == null)
+                {
+                    if (string.IsNullOrEmpty(resp.error))
+                        OnUpdate(UpdateState.Complete);
+                    return;
+                }
                 InitModel();
                 OnUpdate(UpdateState.Complete);
             }, OnError);
@@ -73,7 +79,7 @@ namespace HouseProject.Core.ViewModels.Offers
         private void ResponseModel(ResponseDto<IList<OfferDto>> resp)
         {
             // An empty result keeps the model already shown; when no model exists yet it falls
-            // through and resp.data[0] throws.
+            // through and leaves the model unset.
             if (model != null && resp.data.Count == 0)
             {
                 return;
@@ -90,7 +96,8 @@ namespace HouseProject.Core.ViewModels.Offers
                 return;
             }
 
-            model = resp.data[0];
+            if (resp.data.Count > 0)
+                model = resp.data[0];
         }
 
         /// <summary>
