@@ -51,7 +51,7 @@ namespace HouseProject.Core.ViewModels.Professionals
 		{
             // An empty reply keeps the list already shown; the first load still goes on and builds
             // an empty list.
-            if(Model != null && resp.data.Count == 0)
+            if(Model != null && resp.data?.Count == 0)
             {
                 return;
             }
@@ -83,6 +83,7 @@ namespace HouseProject.Core.ViewModels.Professionals
     {
         public ProfessionalViewModel(ProfessionalDto _model)
         {
+            _ownModel = _model;
             model = _model;
             InitModel();
         }
@@ -110,15 +111,18 @@ namespace HouseProject.Core.ViewModels.Professionals
         public IList<Service> Services { get; set; }
         public IList<UsersItemRatingDetail> RatingDetails { get; set; }
         /// <summary>
-        /// Static, so every instance shares the last DTO passed in; building a new one changes what
-        /// Update shows on the others.
+        /// Static, so every instance shares the last DTO passed in; Update restores this instance's
+        /// own DTO before reloading.
         /// </summary>
         public static ProfessionalDto model { get; set; }
+        private readonly ProfessionalDto _ownModel;
         public override void Update()
         {
             base.Update();
             Loading.Show();
+            model = _ownModel;
             InitModel();
+            Loading.Hide();
         }
         void InitModel()
         {
@@ -135,8 +139,8 @@ namespace HouseProject.Core.ViewModels.Professionals
                 Storage = StorageType.Remote
             };
             SliderImages = GetImages(model.slider_images);
-            // Reads rating_details without a null check, unlike the line setting RatingDetails.
-            Rating = model.rating_details.total;
+            // Falls back to zero when rating_details is missing.
+            Rating = model.rating_details?.total ?? 0;
             Address = model.user_address;
             Cap = model.user_cap;
             City = model.user_city;
@@ -148,13 +152,13 @@ namespace HouseProject.Core.ViewModels.Professionals
             RatingDetails = AddRangeRatingUserDetails(model.rating_details?.users_rating_details);
         }
         /// <summary>
-        /// Reads dto.Count first, so a null list throws rather than returning empty.
+        /// Returns an empty list when dto is null or empty.
         /// </summary>
         IList<UsersItemRatingDetail> AddRangeRatingUserDetails(IList<Dto.UsersRatingDetail> dto)
         {
             IList<UsersItemRatingDetail> list = new List<UsersItemRatingDetail>();
 
-            if (dto.Count == 0)
+            if (dto == null || dto.Count == 0)
                 return list;
 
             foreach (var item in dto)
