@@ -92,6 +92,11 @@ namespace HouseProject.Core.ViewModels.ServiceRequest
                         }
                         done?.Invoke();
                     }
+                }, (ex) =>
+                {
+                    gotList = true;
+                    if (!disposable.IsDisposed)
+                        err?.Invoke(string.IsNullOrEmpty(ex?.Message) ? TGeneral.GeneralError : ex.Message);
                 });
                 _service.GetDeliveryTimeOptions().Subscribe((r) =>
                 {
@@ -107,6 +112,11 @@ namespace HouseProject.Core.ViewModels.ServiceRequest
                         DeliveryTimeOptions = r.data;
                         done?.Invoke();
                     }
+                }, (ex) =>
+                {
+                    gotTimes = true;
+                    if (!disposable.IsDisposed)
+                        err?.Invoke(string.IsNullOrEmpty(ex?.Message) ? TGeneral.GeneralError : ex.Message);
                 });
                 return disposable;
             });
@@ -130,27 +140,23 @@ namespace HouseProject.Core.ViewModels.ServiceRequest
             OnUpdate(UpdateState.Complete);
             _service.GetDeliveryTimeOptions().Subscribe((r) =>
             {
-                // An empty time list is stored as empty, and throws if r.data is null. The error
-                // check after it reads resp, the list response, not r.
-                if (Model != null && r.data.Count == 0)
+                // An empty time list is stored as empty; an invalid time response shows its error.
+                if (r.IsValid() && (r.data == null || r.data.Count == 0))
                 {
                     DeliveryTimeOptions = new List<DeliveryTimeDto>();
                     return;
                 }
-                else if (!string.IsNullOrEmpty(resp.error))
+                else if (!r.IsValid())
                 {
                     OnUpdate(UpdateState.Complete);
-                    if (Model != null)
-                        return;
-
-                    OnError(new Exception(resp.error));
+                    OnError(new Exception(string.IsNullOrEmpty(r?.error) ? TGeneral.GeneralError : r.error));
                     return;
                 }
 
                 OnUpdate(UpdateState.Complete);
                 DeliveryTimeOptions = r.data;
 
-            });
+            }, OnError);
         }
     }
 }
