@@ -144,7 +144,8 @@ namespace HouseProject.Tests
         public async Task ChatOpensTheServersPageFromTheDetailsAndFromTheChatMenu()
         {
             var user = await SignIn("Lia Chat");
-            var pro = (await Request(user)).Pro;
+            var quote = await Request(user);
+            var pro = quote.Pro;
             string Page(int receiver) => $"@WebView [url {Constants.ChatUrl}?sender_id={user.user_id}&receiver_id={receiver}] \"Chat\"";
 
             var contacts = Profile(3);
@@ -156,6 +157,9 @@ namespace HouseProject.Tests
 
             OpenRossi();
             Assert.Contains(Page(101), Phone.Tap("button_chat"));
+            Phone.Push("{\"title\":\"Preventivo\",\"body\":\"Apri\",\"additionalData\":{\"estimate_id\":\"" + quote.Id + "\"}}");
+            Assert.StartsWith("activity: MyRequestDetailActivity", Phone.Tap("positive"));
+            Assert.Contains(Page(101), Phone.Back());
         }
 
         /// <summary>

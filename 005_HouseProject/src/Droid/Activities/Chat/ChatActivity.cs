@@ -40,6 +40,7 @@ namespace HouseProject.Droid.Activities.Chat
 
             if (ViewModel == null) {
                 Finish();
+                return;
             }
 
             SetupUserInterface();
@@ -65,13 +66,17 @@ namespace HouseProject.Droid.Activities.Chat
         {
             base.OnResume();
             WebView.OnResume();
+            if (WebView.Url == "about:blank" && ViewModel != null)
+            {
+                WebView.LoadUrl(ViewModel.Url);
+            }
             galleryWillOpen = false;
         }
 
         protected override void OnDestroy()
         {
             base.OnDestroy();
-            WebView.Destroy();
+            WebView?.Destroy();
         }
 
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent intent)
