@@ -72,6 +72,11 @@ namespace HouseProject.Droid.Activities.EmergencyRequest
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (ViewModel == null)
+            {
+                Finish();
+                return;
+            }
             SetContentView(Resource.Layout.activity_emergency_picklist);
             RegisterViewModel(ViewModel);
 
