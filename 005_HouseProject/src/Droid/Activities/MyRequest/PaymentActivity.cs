@@ -140,7 +140,7 @@ namespace HouseProject.Droid.Activities.MyRequest
                     view.LoadUrl(url);
                 }
 
-                return shouldLoadUrl;
+                return true;
             }
 
             public override void OnPageFinished(WebView view, string url)
