@@ -341,10 +341,9 @@ namespace HouseProject.Droid.Activities.User
                 SetResultInternal(Android.App.Result.Ok);
             };
 
-            // Every type other than App takes the Facebook path, which casts user to
-            // FacebookRegisterDto. For Richeste, TryGetUser leaves user null, because its switch
-            // has no case for that type.
-            if (RegisterType == RegisterType.App) ViewModel.RegisterUser(user, callback, OnError);
+            // Facebook takes the Facebook path, which casts user to FacebookRegisterDto. App and
+            // Richeste both register with the RegisterUserDto built by TryGetUser.
+            if (RegisterType != RegisterType.Facebook) ViewModel.RegisterUser(user, callback, OnError);
             else ViewModel.RegisterWithFacebook(user as FacebookRegisterDto, callback, OnError);
         }
 
@@ -443,11 +442,12 @@ namespace HouseProject.Droid.Activities.User
                 return false;
             }
 
-            // Only App and Facebook build a DTO. Facebook keeps the id and token from the incoming
+            // App and Richeste build the same DTO. Facebook keeps the id and token from the incoming
             // user and sends no birth date or gender.
             switch (RegisterType)
             {
                 case RegisterType.App:
+                case RegisterType.Richeste:
                     user = new RegisterUserDto
                     {
                         user_name = NameEdit.Text,
