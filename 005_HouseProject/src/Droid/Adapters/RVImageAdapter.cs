@@ -26,7 +26,10 @@ namespace HouseProject.Droid.Adapters
             // it removes whatever item the holder shows at that moment.
             vh.DeleteButton.Click += delegate
             {
-                Remove(DataSource[vh.AdapterPosition]);
+                var pos = vh.AdapterPosition;
+                if (pos == RecyclerView.NoPosition)
+                    return;
+                Remove(DataSource[pos]);
             };
 
             return vh;

@@ -10,6 +10,8 @@ namespace Android.Support.V7.Widget
 {
     public class RecyclerView : ViewGroup
     {
+        public const int NoPosition = -1;
+
         readonly List<OnScrollListener> _scrollListeners = new List<OnScrollListener>();
         readonly List<ItemDecoration> _decorations = new List<ItemDecoration>();
         readonly HashSet<int> _changed = new HashSet<int>();
@@ -113,7 +115,7 @@ namespace Android.Support.V7.Widget
             var scrap = _holders.GroupBy(h => h.ItemViewType).ToDictionary(g => g.Key, g => new Queue<ViewHolder>(g));
             foreach (var holder in _holders)
             {
-                holder.Position = -1;
+                holder.Position = NoPosition;
             }
             RemoveAllViews();
             _holders = new List<ViewHolder>();
@@ -177,7 +179,7 @@ namespace Android.Support.V7.Widget
 
             public int ItemViewType { get; internal set; }
 
-            internal int Position { get; set; } = -1;
+            internal int Position { get; set; } = NoPosition;
         }
 
         public abstract class LayoutManager : Java.Lang.Object
