@@ -114,6 +114,7 @@ namespace HouseProject.Droid.Fragments
             }
         }
         private bool _imageDialog;
+        private bool _dismissedByClick;
         public DefaultDialog() { }
         /// <summary>
         /// Picks the image in priority order: LogoImage first, then Image, else the resource logo.
@@ -237,6 +238,7 @@ namespace HouseProject.Droid.Fragments
             btn.WhenClick(() => {
                 model.Action?.Invoke();
                 if (model.DismissOnClick) {
+                    _dismissedByClick = true;
                     Dismiss();
                     model.Action = null;
                 }
@@ -246,12 +248,12 @@ namespace HouseProject.Droid.Fragments
 
         /// <summary>
         /// When outside taps cannot dismiss, destroying the dialog counts as the left button, so
-        /// its action runs unless a dismissing click already cleared it.
+        /// its action runs unless a dismissing click already closed the dialog.
         /// </summary>
         public override void OnDestroy()
         {
             base.OnDestroy();
-            if (!DismissOnOutsideTouch) LeftButton?.Action?.Invoke();
+            if (!DismissOnOutsideTouch && !_dismissedByClick) LeftButton?.Action?.Invoke();
         }
 
         /// <summary>
