@@ -99,6 +99,8 @@ namespace HouseProject.Droid
             // property change.
             if (UserViewModel.User == null)
             {
+                if (_loginUserHandler != null)
+                    UserViewModel.StaticPropertyChanged -= _loginUserHandler;
                 _loginUserHandler = (sender, e) => ManageNotification(notification);
                 UserViewModel.StaticPropertyChanged += _loginUserHandler;
             }
