@@ -90,6 +90,8 @@ namespace Android.Widget
 
         public void SetTextColor(ColorStateList colors) => CurrentTextColor = colors.DefaultColor;
 
+        public ColorStateList TextColors => ColorStateList.ValueOf(new Color(CurrentTextColor));
+
         public void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
 
         public void SetLines(int lines) => Lines = lines;

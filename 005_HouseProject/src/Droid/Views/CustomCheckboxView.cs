@@ -16,7 +16,7 @@ namespace HouseProject.Droid.Views
             Initialize();
 
             var textView = new TextView(context);
-            textView.SetTextColor(context.Resources.GetColorStateList(0, null));
+            textView.SetTextColor(TxtText.TextColors);
         }
 
         public CustomCheckboxView(Context context, IAttributeSet attrs) : base(context, attrs)
