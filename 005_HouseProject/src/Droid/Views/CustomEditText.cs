@@ -131,7 +131,7 @@ namespace HouseProject.Droid.Views
                 switch (_keyboardType)
                 {
                     case KeyboardType.Email:
-                        EditText.InputType = InputTypes.TextVariationWebEmailAddress;
+                        EditText.InputType = InputTypes.ClassText | InputTypes.TextVariationWebEmailAddress;
                         break;
                     case KeyboardType.Phone:
                         EditText.InputType = Android.Text.InputTypes.ClassPhone;
