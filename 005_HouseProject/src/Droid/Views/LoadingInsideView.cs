@@ -37,15 +37,14 @@ namespace HouseProject.Droid.Views
 
         public void Hide()
         {
-            // Quick return checks the current visibility, but the change is posted, so two calls
-            // before the post runs can both go through.
-            if (!IsShowing)
-                return;
-
             // Visibility changes are posted to the UI thread so Show and Hide may be called from
             // any thread.
             Post(() =>
             {
+                // Quick return checks the visibility on the UI thread, after earlier posted changes ran.
+                if (!IsShowing)
+                    return;
+
                 Visibility = ViewStates.Gone;
 
                 OnStateChange?.Invoke(this, EventArgs.Empty);
@@ -56,11 +55,11 @@ namespace HouseProject.Droid.Views
 
         public void Show()
         {
-            if (IsShowing)
-                return;
-
             Post(() =>
             {
+                if (IsShowing)
+                    return;
+
                 Visibility = ViewStates.Visible;
 
                 OnStateChange?.Invoke(this, EventArgs.Empty);
@@ -84,7 +83,7 @@ namespace HouseProject.Droid.Views
 
         private void Initialize()
         {
-            // The wheel is created with 100 dp centred layout parameters but is not added as a
+            // The wheel is created with 100 dp centred layout parameters and added as a
             // child here.
             _progressWheel = new ProgressWheel(Context)
             {
@@ -92,6 +91,8 @@ namespace HouseProject.Droid.Views
             };
 
             _progressWheel.SetProgress(0);
+
+            AddView(_progressWheel);
 
             // The whole overlay, wheel included, is drawn at 40% opacity.
             Alpha = 0.4f;
