@@ -111,6 +111,11 @@ namespace HouseProject.Droid.Activities.Professionals
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (ViewModel == null)
+            {
+                Finish();
+                return;
+            }
             SetContentView(Resource.Layout.professional_detail);
         }
 

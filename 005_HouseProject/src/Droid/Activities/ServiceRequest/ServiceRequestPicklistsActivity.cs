@@ -84,6 +84,11 @@ namespace HouseProject.Droid.Activities.ServiceRequest
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (ViewModel == null)
+            {
+                Finish();
+                return;
+            }
 
             SetContentView(Resource.Layout.ServiceRequestPicklists);
 

@@ -62,6 +62,11 @@ namespace HouseProject.Droid.Activities.ServiceRequest
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (ViewModel == null)
+            {
+                Finish();
+                return;
+            }
 
             SetContentView(Resource.Layout.ServiceRequestResult);
 
