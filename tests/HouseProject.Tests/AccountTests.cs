@@ -13,7 +13,7 @@ using Xunit;
 namespace HouseProject.Tests
 {
     /// <summary>
-    /// J2-J10 and J36 on the device from the start: login, Facebook login and registration, register, password reset
+    /// On the device from the start: login, Facebook login and registration, register, password reset
     /// and change, logout, personal data and addresses; then the checks of the register, personal data and address forms.
     /// </summary>
     public class AccountTests : DeviceTest

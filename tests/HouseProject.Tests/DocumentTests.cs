@@ -20,7 +20,7 @@ using Xunit;
 namespace HouseProject.Tests
 {
     /// <summary>
-    /// J23, J24 and J22 on the device from the start: documents with their reminders, home appliances with their photos,
+    /// On the device from the start: documents with their reminders, home appliances with their photos,
     /// and the agenda of deadlines and confirmed requests.
     /// </summary>
     public class DocumentTests : DeviceTest

@@ -5,7 +5,7 @@ using Xunit;
 namespace HouseProject.Tests
 {
     /// <summary>
-    /// J1 on the device from the start: the home screen shows the server's home page settings, its tiles open their
+    /// On the device from the start: the home screen shows the server's home page settings, its tiles open their
     /// screens, and the side menu follows the login.
     /// </summary>
     public class HomeTests : DeviceTest

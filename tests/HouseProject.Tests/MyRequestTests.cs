@@ -25,7 +25,7 @@ using Xunit;
 namespace HouseProject.Tests
 {
     /// <summary>
-    /// J14-J21 and J34 on the device: a signed-in customer's requests, the quote's actions, payment, complaint,
+    /// On the device: a signed-in customer's requests, the quote's actions, payment, complaint,
     /// rating and the PDFs. The professional's side (sending the quote, closing the job) is the server's.
     /// </summary>
     public class MyRequestTests : DeviceTest

@@ -18,7 +18,7 @@ using Xunit;
 namespace HouseProject.Tests
 {
     /// <summary>
-    /// J31-J33 on the device: offers, the notifications list and push notifications; then the rules that turn a push
+    /// On the device: offers, the notifications list and push notifications; then the rules that turn a push
     /// payload into a notification and route it in the foreground and the background.
     /// </summary>
     public class OfferNotificationTests : DeviceTest

@@ -21,7 +21,7 @@ using Xunit;
 namespace HouseProject.Tests
 {
     /// <summary>
-    /// J25-J29 on the device from the start: the professionals (Menu, Profile, centers), their comments, votes and
+    /// On the device from the start: the professionals (Menu, Profile, centers), their comments, votes and
     /// technicians, and the chat; then the comment paging and the stars the rating bar shows.
     /// </summary>
     public class ProfessionalTests : DeviceTest

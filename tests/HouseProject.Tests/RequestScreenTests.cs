@@ -15,7 +15,7 @@ using Xunit;
 namespace HouseProject.Tests
 {
     /// <summary>
-    /// J11-J13 on the device: a quotation, an emergency (signed in and as a guest) and the SOS call; then the pick-list
+    /// On the device: a quotation, an emergency (signed in and as a guest) and the SOS call; then the pick-list
     /// rules and the bodies the request view models send.
     /// </summary>
     public class RequestScreenTests : DeviceTest

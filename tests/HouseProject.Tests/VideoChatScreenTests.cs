@@ -9,7 +9,7 @@ using Xunit;
 namespace HouseProject.Tests
 {
     /// <summary>
-    /// J30 on the device: a video-call push opens the call screen from home; the app joins the room, answers the
+    /// On the device: a video-call push opens the call screen from home; the app joins the room, answers the
     /// professional's offer (a relay party) and connects; mute, switch camera and hang up. A room nobody is in ends at once.
     /// </summary>
     public class VideoChatScreenTests : DeviceTest
