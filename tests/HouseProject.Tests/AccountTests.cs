@@ -13,7 +13,7 @@ using Xunit;
 namespace HouseProject.Tests
 {
     /// <summary>
-    /// J2-J10 and J36 on the device from the start: login, Facebook login and registration, register, password reset
+    /// On the device from the start: login, Facebook login and registration, register, password reset
     /// and change, logout, personal data and addresses; then the checks of the register, personal data and address forms.
     /// </summary>
     public class AccountTests : DeviceTest
@@ -192,7 +192,7 @@ namespace HouseProject.Tests
             Phone.Type("registerMobileEdit", "3331234567");
             Phone.Type("passwordEdit", "segreta1");
             Assert.Contains(TUser.InvalidPass, Phone.Tap("registerBtn2"));
-            Phone.Type("passwordEdit", "Segreta!2");
+            Phone.Type("passwordEdit", "Segreta_2");
             var refused = Phone.Tap("registerBtn2");
             Assert.Contains(TUser.PassDidntMatch, refused);
             Assert.StartsWith("activity: RegisterActivity", refused);
