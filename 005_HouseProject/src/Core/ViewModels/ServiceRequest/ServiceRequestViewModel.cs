@@ -149,7 +149,7 @@ namespace HouseProject.Core.ViewModels.ServiceRequest
                 else if (!r.IsValid())
                 {
                     OnUpdate(UpdateState.Complete);
-                    OnError(new Exception(string.IsNullOrEmpty(r?.error) ? TGeneral.GeneralError : r.error));
+                    OnError(r.CreateException());
                     return;
                 }
 
