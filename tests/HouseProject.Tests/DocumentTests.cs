@@ -101,11 +101,14 @@ namespace HouseProject.Tests
             Phone.Pick(photo);
             Phone.Tap("btn_foto", 1);
             Assert.Contains("toast: \"Creato\"", Phone.Tap("SendBtn"));
+            // Saved again on the same screen, the new appliance is updated, not created twice.
+            Phone.Type("ModelEditText", "KGN40");
+            Assert.Contains("toast: \"Aggiornato\"", Phone.Tap("SendBtn"));
             File.Delete(photo);
 
             var list = Phone.Back();
             Assert.Contains("@type_lbl \"Frigorifero\"", list);
-            Assert.Contains("@model_lbl \"KGN39\"", list);
+            Assert.Contains("@model_lbl \"KGN40\"", list);
             var stored = Server.Store.Appliances.Single(a => a.User == user);
             Assert.Equal("2023-05-20", stored.Date);
             Assert.All(new[] { stored.Invoice, stored.Label }, name => Assert.NotEmpty(name));

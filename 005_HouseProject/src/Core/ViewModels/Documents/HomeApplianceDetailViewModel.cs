@@ -165,6 +165,9 @@ namespace HouseProject.Core.ViewModels.Documents
                 // reports Created and later ones Updated.
                 _subjectUpdate.OnNext(_isNew ? TGeneral.Created : TGeneral.Updated);
                 _updated.OnNext(default);
+                // The created appliance comes back in data; its id makes a later save an update.
+                if (_isNew)
+                    _model.home_appliance_id = resp.data.ToJSON().FromJSON<HomeApplianceDto>()?.home_appliance_id;
                 _isNew = false;
             }
             else
