@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reactive.Disposables;
 using Android.App;
 using Android.Content;
@@ -204,39 +205,39 @@ namespace HouseProject.Droid.Activities.EmergencyRequest
         protected override void SetupReactiveSubscriptions()
         {
             base.SetupReactiveSubscriptions();
-            // Each slot indexes its list directly, so touching a slot with no item throws. Slot
-            // positions must match those used in BindViewModel.
+            // A slot with no item does nothing when touched. Slot positions must match those used
+            // in BindViewModel.
             LS1C1.WhenTouch(() =>
             {
-                GoToDetails(ViewModel.ModelS1[0]);
+                GoToDetails(ViewModel.ModelS1?.ElementAtOrDefault(0));
             }).DisposeWith(SubscriptionDisposables);
             LS1C2.WhenTouch(() =>
             {
-                GoToDetails(ViewModel.ModelS1[1]);
+                GoToDetails(ViewModel.ModelS1?.ElementAtOrDefault(1));
             }).DisposeWith(SubscriptionDisposables);
             LS1C3.WhenTouch(() =>
             {
-                GoToDetails(ViewModel.ModelS1[2]);
+                GoToDetails(ViewModel.ModelS1?.ElementAtOrDefault(2));
             }).DisposeWith(SubscriptionDisposables);
             LS1C4.WhenTouch(() =>
             {
-                GoToDetails(ViewModel.ModelS1[3]);
+                GoToDetails(ViewModel.ModelS1?.ElementAtOrDefault(3));
             }).DisposeWith(SubscriptionDisposables);
             LS2C1.WhenTouch(() =>
             {
-                GoToDetails(ViewModel.ModelS2[0]);
+                GoToDetails(ViewModel.ModelS2?.ElementAtOrDefault(0));
             }).DisposeWith(SubscriptionDisposables);
             LS2C2.WhenTouch(() =>
             {
-                GoToDetails(ViewModel.ModelS2[1]);
+                GoToDetails(ViewModel.ModelS2?.ElementAtOrDefault(1));
             }).DisposeWith(SubscriptionDisposables);
             LS2C3.WhenTouch(() =>
             {
-                GoToDetails(ViewModel.ModelS2[2]);
+                GoToDetails(ViewModel.ModelS2?.ElementAtOrDefault(2));
             }).DisposeWith(SubscriptionDisposables);
             LS2C4.WhenTouch(() =>
             {
-                GoToDetails(ViewModel.ModelS2[3]);
+                GoToDetails(ViewModel.ModelS2?.ElementAtOrDefault(3));
             }).DisposeWith(SubscriptionDisposables);
             SOS.WhenClick(() =>
             {
@@ -249,6 +250,9 @@ namespace HouseProject.Droid.Activities.EmergencyRequest
 
         private void GoToDetails(EmergencyServiceItem item)
         {
+            if (item == null)
+                return;
+
             // The pick list screen gets its view model through a static property, not an intent
             // extra. It must be set before StartActivity, and it survives only as long as the
             // process does.
