@@ -87,7 +87,20 @@ namespace HouseProject.Tests
         [Fact]
         public async Task EmergencyIsSentByAGuestThroughFastRegistrationAndSignedIn()
         {
-            Phone.Tap("btn_emergency");
+            // A group of three leaves its fourth tile empty: touching it stays on the screen.
+            var pest = Server.Store.C.Items.Single(i => i.Name == "Disinfestazione");
+            pest.Section = 3;
+            try
+            {
+                Phone.Tap("btn_emergency");
+                var tiles = Phone.Tap("S2C4_L");
+                Assert.StartsWith("activity: EmergencyRequestActivity", tiles);
+                Assert.DoesNotContain("crash:", tiles);
+            }
+            finally
+            {
+                pest.Section = 2;
+            }
             Assert.Contains("\"Registrati e invia\"", Phone.Tap("S1C2_L"));
             Assert.Contains("toast: \"Campo obbligatorio\"", Phone.Tap("emergency_picklist_send_btn"));
             Choose(1, 0);
@@ -102,6 +115,8 @@ namespace HouseProject.Tests
             Phone.Type("registration_address", "Via Po 3");
             Phone.Type("registration_postal_code", "10124");
             Phone.Type("registration_city", "Torino");
+            // The server refuses a guest without a mobile number: the refusal is shown.
+            Assert.Contains("toast: \"Si è verificato un errore, riprova\"", Phone.Tap("registration_register"));
             Phone.Type("registration_phone", "3209876543");
             Assert.Contains("\"Richiesta inviata\"", Phone.Tap("registration_register"));
             var guest = Server.Store.Users.Single(u => u.user_name == "Gino Ospite");

@@ -199,10 +199,7 @@ namespace HouseProject.Core.ViewModels.EmergencyRequest
                          if (!string.IsNullOrEmpty(resp.error) && resp.error != "200")
                          {
                              OnUpdate(UpdateState.Update);
-                             // As in InitModel, Model is non-null at this point, so errors only
-                             // refresh the view and the callback is skipped.
-                             if (Model != null)
-                                 return;
+                             // A refused submission is raised through OnError and the callback is skipped.
                              OnError(new System.Exception(resp.error));
                              return;
                          }
