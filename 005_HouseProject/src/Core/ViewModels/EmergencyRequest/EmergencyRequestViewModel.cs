@@ -147,6 +147,7 @@ namespace HouseProject.Core.ViewModels.EmergencyRequest
             Loading.Show();
 
             InitModel();
+            OnUpdate(UpdateState.Successfull);
         }
 
 

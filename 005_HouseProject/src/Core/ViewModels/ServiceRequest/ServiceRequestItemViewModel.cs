@@ -28,6 +28,7 @@ namespace HouseProject.Core.ViewModels.ServiceRequest
             base.Update();
             this.Loading.Show();
             InitModel();
+            OnUpdate(UpdateState.Successfull);
         }
 
         private void InitModel()
