@@ -108,7 +108,8 @@ namespace HouseProject.Droid.Activities.Chat
             // Disconnect must run before the EGL context is released, because the remote view
             // still renders into it until released.
             Disconnect();
-            RootEglBase.Release();
+            // The EGL base is null when setup finished the screen before creating it.
+            RootEglBase?.Release();
             base.OnDestroy();
         }
 
